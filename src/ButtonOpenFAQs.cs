@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonOpenFAQs : MonoBehaviour{
+	
+	void OnClick(){
+		HelpshiftPlugin.Instance.ShowFAQs();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonOpenHelpShift : MonoBehaviour {
+
+	void OnClick(){
+		HelpshiftPlugin.Instance.ShowSupport();
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Any parameterless void method or lambda converts to this delegate.
+/// </summary>
+public delegate void Task();

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// One timeline slot. A null atlas keeps the sprite's current atlas.
+/// </summary>
+public class TimelineItem : MonoBehaviour {
+
+	public UILabel featureLabel;
+	public UILabel levelLabel;
+	public UISprite iconSprite;
+	
+	public void SetUp(string featureName, int unlockLevel, string spriteName, UIAtlas atlas = null)
+	{
+		featureLabel.text = featureName;
+		levelLabel.text = unlockLevel.ToString();
+		if(atlas != null) iconSprite.atlas = atlas;
+		iconSprite.spriteName = spriteName;
+		iconSprite.MakePixelPerfect();
+	}
+}

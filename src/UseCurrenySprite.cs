@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[RequireComponent(typeof(UISprite))]
+public class UseCurrenySprite : MonoBehaviour {
+    
+}
