@@ -1,0 +1,17 @@
+// Stand-in for the analytics tracker: it keeps the tracked events and sends nothing.
+using System.Collections.Generic;
+
+public class Tracker
+{
+	public readonly List<string> tracked = new List<string>();
+
+	public void track(string eventName, string param)
+	{
+		tracked.Add(eventName + " " + param);
+	}
+
+	public void track(string eventName, string param, object value)
+	{
+		tracked.Add(eventName + " " + param + "=" + value);
+	}
+}

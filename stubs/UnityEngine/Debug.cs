@@ -1,0 +1,43 @@
+// Stand-in for UnityEngine.Debug: each log call writes one line to standard error.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Write("", message);
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Write("", message);
+        }
+
+        public static void LogWarning(object message)
+        {
+            Write("Warning: ", message);
+        }
+
+        public static void LogWarning(object message, Object context)
+        {
+            Write("Warning: ", message);
+        }
+
+        public static void LogError(object message)
+        {
+            Write("Error: ", message);
+        }
+
+        public static void LogError(object message, Object context)
+        {
+            Write("Error: ", message);
+        }
+
+        static void Write(string level, object message)
+        {
+            Console.Error.WriteLine(level + (message == null ? "Null" : message.ToString().Replace("\n", " | ")));
+        }
+    }
+}

@@ -1,0 +1,110 @@
+// Stand-in for UnityEngine.PlayerPrefs: key/value prefs kept in PlayerPrefs.json under
+// Application.persistentDataPath, written on Save.
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values;
+        static string loadedFrom;
+
+        static string FilePath
+        {
+            get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); }
+        }
+
+        static Dictionary<string, JsonElement> Values
+        {
+            get
+            {
+                string path = FilePath;
+                if (values == null || loadedFrom != path)
+                {
+                    values = File.Exists(path)
+                        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path))
+                        : new Dictionary<string, JsonElement>();
+                    loadedFrom = path;
+                }
+                return values;
+            }
+        }
+
+        static void Set(string key, object value)
+        {
+            Values[key] = JsonSerializer.SerializeToElement(value);
+        }
+
+        public static void SetInt(string key, int value)
+        {
+            Set(key, value);
+        }
+
+        public static void SetFloat(string key, float value)
+        {
+            Set(key, value);
+        }
+
+        public static void SetString(string key, string value)
+        {
+            Set(key, value);
+        }
+
+        public static int GetInt(string key)
+        {
+            return GetInt(key, 0);
+        }
+
+        public static int GetInt(string key, int defaultValue)
+        {
+            JsonElement e;
+            int result;
+            return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out result) ? result : defaultValue;
+        }
+
+        public static float GetFloat(string key, float defaultValue)
+        {
+            JsonElement e;
+            return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
+        }
+
+        public static string GetString(string key)
+        {
+            return GetString(key, "");
+        }
+
+        public static string GetString(string key, string defaultValue)
+        {
+            JsonElement e;
+            return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
+        }
+
+        public static bool HasKey(string key)
+        {
+            return Values.ContainsKey(key);
+        }
+
+        public static void DeleteKey(string key)
+        {
+            Values.Remove(key);
+        }
+
+        public static void DeleteAll()
+        {
+            Values.Clear();
+        }
+
+        public static void Save()
+        {
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+        }
+
+        /// <summary>Drops what was not saved, as a restart of the player would.</summary>
+        internal static void Reset()
+        {
+            values = null;
+        }
+    }
+}
