@@ -69,11 +69,6 @@ namespace UnityEngine
             gameObjectValue.SendMessage(methodName);
         }
 
-        public void SendMessage(string methodName, object value)
-        {
-            gameObjectValue.SendMessage(methodName, value);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             gameObjectValue.SendMessage(methodName, options);
@@ -87,11 +82,6 @@ namespace UnityEngine
         public void SendMessageUpwards(string methodName)
         {
             gameObjectValue.SendMessageUpwards(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            gameObjectValue.BroadcastMessage(methodName, value, options);
         }
     }
 

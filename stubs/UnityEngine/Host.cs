@@ -20,7 +20,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public float due;
-            public float repeat;
         }
 
         /// <summary>Set by Application.Quit: the host should stop.</summary>
@@ -107,19 +106,14 @@ namespace UnityEngine
             target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
         {
-            invokes.Add(new PendingInvoke { owner = owner, method = method, due = Time.time + delay, repeat = repeat });
+            invokes.Add(new PendingInvoke { owner = owner, method = method, due = Time.time + delay });
         }
 
         internal static void CancelInvokes(MonoBehaviour owner, string method)
         {
             invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Exists(i => i.owner == owner && i.method == method);
         }
 
         static void RunInvokes()
@@ -130,21 +124,10 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (pending.repeat >= 0f)
-                {
-                    pending.due += Math.Max(pending.repeat, FrameSeconds);
-                }
-                else
-                {
-                    invokes.Remove(pending);
-                }
+                invokes.Remove(pending);
                 if (pending.owner)
                 {
                     pending.owner.Call(pending.method, null, false);
-                }
-                else
-                {
-                    invokes.Remove(pending);
                 }
             }
         }

@@ -113,12 +113,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Host.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Host.AddInvoke(this, methodName, time, repeatRate);
+            Host.AddInvoke(this, methodName, time);
         }
 
         public void CancelInvoke()
@@ -129,11 +124,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             Host.CancelInvokes(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Host.IsInvoking(this, methodName);
         }
 
         /// <summary>Runs the routine at once up to its first yield; Host resumes it after that.</summary>
@@ -147,11 +137,6 @@ namespace UnityEngine
         public void StopAllCoroutines()
         {
             Host.StopCoroutines(this);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 
