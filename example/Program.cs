@@ -52,6 +52,13 @@ public static class Program
 		appMain.AddComponent<VPokerApp>().game = VPokerApp.GameNames.VideoPoker;
 		appMain.SetActive(true);
 
+		new GameObject("WindowsManager").AddComponent<WindowsManager>();
+		new GameObject("OtherWindowsManager").AddComponent<OtherWindowsManager>();
+		GameObject monolith = new GameObject("Monolith");
+		ConnectionlessPopupManager popups = new GameObject("ConnectionlessPopupManager").AddComponent<ConnectionlessPopupManager>();
+		popups.transform.parent = monolith.transform;
+		monolith.AddComponent<Monolith>().popupManager = popups;
+
 		new GameObject("QuitButton").AddComponent<QuitGameButton>();
 	}
 

@@ -36,6 +36,11 @@ public abstract class App : MonoBehaviour
 		get { return storage; }
 	}
 
+	public static PurchasesComponent Purchases
+	{
+		get { return components.Find(delegate(AppComponent c) { return c is PurchasesComponent; }) as PurchasesComponent; }
+	}
+
 	public static Tracker Tracker
 	{
 		get { return tracker; }

@@ -12,6 +12,9 @@ public class Player
 	private const string CREDITS_KEY = "player_credits";
 	private const string LEVEL_KEY = "player_level";
 	private const string EXPERIENCE_KEY = "player_experience";
+	private const string TOTAL_PURCHASE_KEY = "player_total_purchase";
+	private const string LAST_PURCHASE_KEY = "player_last_purchase";
+	private const string VIP_POINTS_KEY = "player_vip_points";
 
 	private decimal _credits;
 	private PlayerProperties properties;
@@ -19,6 +22,9 @@ public class Player
 	public int level;
 	public int experience;
 	public bool isNew;
+	public float TotalPurchase;
+	public int VipPonts;
+	private float _lastPurchasePrice;
 
 	public Player(bool isNew)
 	{
@@ -35,6 +41,9 @@ public class Player
 			_credits = decimal.Parse(PlayerPrefs.GetString(CREDITS_KEY, "0"), CultureInfo.InvariantCulture);
 			level = PlayerPrefs.GetInt(LEVEL_KEY, 1);
 			experience = PlayerPrefs.GetInt(EXPERIENCE_KEY, 0);
+			TotalPurchase = PlayerPrefs.GetFloat(TOTAL_PURCHASE_KEY, 0f);
+			_lastPurchasePrice = PlayerPrefs.GetFloat(LAST_PURCHASE_KEY, 0f);
+			VipPonts = PlayerPrefs.GetInt(VIP_POINTS_KEY, 0);
 		}
 	}
 
@@ -56,6 +65,14 @@ public class Player
 		get { return _credits; }
 	}
 
+	/// <summary>
+	/// The price of the player's last purchase, 0 before any.
+	/// </summary>
+	public float LastPurchasePrice
+	{
+		get { return _lastPurchasePrice; }
+	}
+
 	public void AddCredits(decimal amount)
 	{
 		_credits += amount;
@@ -66,6 +83,9 @@ public class Player
 		PlayerPrefs.SetString(CREDITS_KEY, _credits.ToString(CultureInfo.InvariantCulture));
 		PlayerPrefs.SetInt(LEVEL_KEY, level);
 		PlayerPrefs.SetInt(EXPERIENCE_KEY, experience);
+		PlayerPrefs.SetFloat(TOTAL_PURCHASE_KEY, TotalPurchase);
+		PlayerPrefs.SetFloat(LAST_PURCHASE_KEY, _lastPurchasePrice);
+		PlayerPrefs.SetInt(VIP_POINTS_KEY, VipPonts);
 		// Saves the properties too and flushes the prefs.
 		properties.Save();
 	}

@@ -11,6 +11,11 @@ public class StoreController : MonoBehaviour
 		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
 	}
 
+	public static PurchaseModel GetTargetPackageToPrice(Consumable type, float price)
+	{
+		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+	}
+
 	public void ShowBuyWindow(Consumable category, string source)
 	{
 		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");

@@ -138,7 +138,7 @@ public class WindowsManager : AbstractWindowsManager
     public override void RemoveFromQueue(GameObject window)
     {
     	// If the window to remove is currently displayed, close it
-    	if (null != displayedWindow && window.GetInstanceID() == displayedWindow.GetInstanceID())
+    	if (null != window && null != displayedWindow && window.GetInstanceID() == displayedWindow.GetInstanceID())
 		{
 			CloseDisplayedWindow();
 		}

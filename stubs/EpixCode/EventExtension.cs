@@ -9,18 +9,18 @@ public static class EventExtension
     static readonly List<EventRegistration> local = new List<EventRegistration>();
     static readonly List<EventRegistration> global = new List<EventRegistration>();
 
-    /// <summary>Calls the callback for each event of that name dispatched on target, while listener lives.</summary>
-    public static void AddEventListener(GameObject target, string eventName, GameObject listener, Action<IEventObject> callback)
+    /// <summary>The listener hears each event of that name dispatched on the dispatcher, while both live.</summary>
+    public static void AddEventListener(GameObject listener, string eventName, GameObject dispatcher, Action<IEventObject> callback)
     {
-        if (Find(local, target, eventName, listener, callback) == null)
+        if (Find(local, dispatcher, eventName, listener, callback) == null)
         {
-            local.Add(new EventRegistration { target = target, eventName = eventName, listener = listener, callback = callback });
+            local.Add(new EventRegistration { target = dispatcher, eventName = eventName, listener = listener, callback = callback });
         }
     }
 
-    public static void RemoveEventListener(GameObject target, string eventName, GameObject listener, Action<IEventObject> callback)
+    public static void RemoveEventListener(GameObject listener, string eventName, GameObject dispatcher, Action<IEventObject> callback)
     {
-        local.Remove(Find(local, target, eventName, listener, callback));
+        local.Remove(Find(local, dispatcher, eventName, listener, callback));
     }
 
     /// <summary>Calls the callbacks registered for that event on this object, in the order they were added.</summary>

@@ -6,5 +6,10 @@ namespace pririto.plugins
 		public PurchasesComponent(string gameName, string nativeCallbacks) : base(gameName, nativeCallbacks)
 		{
 		}
+
+		public void Purchase(string productId)
+		{
+			throw new System.NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+		}
 	}
 }

@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
+        internal bool keepOnLoad;
         Transform transformValue;
 
         public GameObject() : this("New Game Object")

@@ -293,6 +293,26 @@ namespace UnityEngine
             c.destroyed = true;
         }
 
+        /// <summary>A change of scene: every root object not kept by DontDestroyOnLoad is destroyed.</summary>
+        public static void LoadScene()
+        {
+            foreach (GameObject go in Objects.ToArray())
+            {
+                if (go.transform.parent == null && !go.keepOnLoad)
+                {
+                    DestroyNow(go);
+                }
+            }
+        }
+
+        /// <summary>The screen the game runs on: size in pixels and density.</summary>
+        public static void SetScreen(int width, int height, float dpi)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            Screen.dpi = dpi;
+        }
+
         /// <summary>For tests: destroys every object and clears pending calls, time and caches.</summary>
         public static void Reset()
         {
@@ -309,6 +329,7 @@ namespace UnityEngine
             invokes.Clear();
             QuitRequested = false;
             Time.Reset();
+            SetScreen(1280, 720, 320f);
             Resources.Reset();
             PlayerPrefs.Reset();
         }

@@ -60,9 +60,14 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>There is one scene here, so every object already outlives scene loads.</summary>
+        /// <summary>The object's root outlives Host.LoadScene.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
+            GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
+            if (go != null)
+            {
+                go.transform.root.gameObject.keepOnLoad = true;
+            }
         }
 
         public static Object FindObjectOfType(Type type)

@@ -34,6 +34,27 @@ namespace UnityEngine
             return asset;
         }
 
+        /// <summary>Every live object of the type, active or not, scene objects and loaded assets.</summary>
+        public static Object[] FindObjectsOfTypeAll(Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (GameObject go in Host.Objects)
+            {
+                if (type.IsInstanceOfType(go))
+                {
+                    found.Add(go);
+                }
+                foreach (Component c in go.components)
+                {
+                    if (type.IsInstanceOfType(c))
+                    {
+                        found.Add(c);
+                    }
+                }
+            }
+            return found.ToArray();
+        }
+
         public static ResourceRequest LoadAsync(string path)
         {
             return new ResourceRequest(Load(path));
