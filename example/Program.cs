@@ -12,9 +12,17 @@ public static class Program
 {
 	static readonly Dictionary<UILabel, string> shown = new Dictionary<UILabel, string>();
 
-	public static void Main()
+	/// <summary>
+	/// The argument DeucesWild opens the Deuces Wild table; the default is Jacks or Better.
+	/// </summary>
+	public static void Main(string[] args)
 	{
+		if (args.Length > 0 && args[0] == "DeucesWild")
+		{
+			GameController.gameMode = GameController.GameMode.DEUCES_WILD;
+		}
 		BuildScene();
+		BuildTable();
 		Host.Step(1f);
 		PrintChangedLabels();
 		string line;
@@ -41,7 +49,7 @@ public static class Program
 	/// <summary>
 	/// The objects the scene would hold, with the values its editor would have set.
 	/// </summary>
-	static void BuildScene()
+	public static void BuildScene()
 	{
 		GameObject localization = new GameObject("Localization");
 		localization.AddComponent<Localization>().languages = new TextAsset[] { Resources.Load("English") as TextAsset };
@@ -52,25 +60,161 @@ public static class Program
 		appMain.AddComponent<VPokerApp>().game = VPokerApp.GameNames.VideoPoker;
 		appMain.SetActive(true);
 
+		BuildWindows();
+		new GameObject("QuitButton").AddComponent<QuitGameButton>();
+	}
+
+	/// <summary>
+	/// The window manager, the Monolith root that windows by type are loaded under, and the
+	/// manager that shows them.
+	/// </summary>
+	public static void BuildWindows()
+	{
 		new GameObject("WindowsManager").AddComponent<WindowsManager>();
 		new GameObject("OtherWindowsManager").AddComponent<OtherWindowsManager>();
 		GameObject monolith = new GameObject("Monolith");
 		ConnectionlessPopupManager popups = new GameObject("ConnectionlessPopupManager").AddComponent<ConnectionlessPopupManager>();
 		popups.transform.parent = monolith.transform;
 		monolith.AddComponent<Monolith>().popupManager = popups;
-
-		new GameObject("QuitButton").AddComponent<QuitGameButton>();
 	}
 
+	/// <summary>
+	/// The poker table: the GameController with its five cards, buttons and labels, the pay table,
+	/// the jackpot and the feedback windows.
+	/// </summary>
+	public static GameController BuildTable()
+	{
+		GameObject table = new GameObject("GameController");
+		table.SetActive(false);
+		GameController game = table.AddComponent<GameController>();
+		game.cardFronts = new GameObject[5];
+		game.cardBacks = new GameObject[5];
+		game.cardBackgrounds = new GameObject[5];
+		game.holdButtons = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject card = new GameObject("Card" + (i + 1));
+			GameObject front = Child("cardFront", card);
+			front.AddComponent<TweenColor>().enabled = false;
+			Child("LabelValue", front).AddComponent<UILabel>();
+			Child("SpriteSuit", front).AddComponent<UISprite>();
+			Child("SpriteFace", front).AddComponent<UISprite>();
+			Child("Background", front).AddComponent<UISprite>();
+			Child("SpriteHold", front).AddComponent<UISprite>().gameObject.SetActive(false);
+			Label("Label_hold", front, "HELD").gameObject.SetActive(false);
+			front.SetActive(false);
+			game.cardFronts[i] = front;
+			game.cardBacks[i] = Child("cardBack", card);
+			game.cardBacks[i].AddComponent<UISprite>().spriteName = "card-back";
+			game.cardBacks[i].SetActive(false);
+			game.cardBackgrounds[i] = Child("cardBackground", card);
+			Child("Sprite", game.cardBackgrounds[i]).AddComponent<UISprite>();
+			game.holdButtons[i] = Button("Hold" + (i + 1), table, "OnHoldClicked");
+		}
+		Button("BetButton", table, "OnBetClicked");
+		Button("DealButton", table, "OnDealClicked");
+		game.creditsLabel = Label("CreditsLabel", table, "");
+		game.betLabel = Label("BetLabel", table, "");
+		game.winLabel = Label("WinLabel", table, "");
+		game.giftIndicator = Child("GiftIndicator", table);
+
+		GameObject outOfCredits = Child("OutOfCreditsPopup", table);
+		outOfCredits.SetActive(false);
+		game.outOfCreditsPopup = outOfCredits.AddComponent<OutOfCreditsPopup>();
+		game.outOfCreditsPopup.displayObject = new GameObject[] { Label("OutOfCreditsMessage", outOfCredits, "Out of credits!").gameObject };
+		outOfCredits.AddComponent<DeactivateAfterDelay>().delay = 2f;
+
+		JackpotMultiplierManager multiplier = Child("JackpotMultiplier", table).AddComponent<JackpotMultiplierManager>();
+		multiplier.multiplierLabel = Label("MultiplierLabel", multiplier.gameObject, "");
+		multiplier.jackpotAmountLabel = Label("JackpotAmountLabel", multiplier.gameObject, "");
+		multiplier.scaleTween = multiplier.gameObject.AddComponent<TweenScale>();
+		multiplier.scaleTween.enabled = false;
+		game.jackpotMultiplierManager = multiplier;
+		Child("JackpotNotificationManager", table).AddComponent<JackpotNotificationManager>();
+
+		PayTableUI payTable = Child("PayTable", table).AddComponent<PayTableUI>();
+		int rows = 9;
+		payTable.payoutGroups = new GameObject[rows];
+		payTable.payoutLabels = new UILabel[rows];
+		payTable.payoutMuliplierLabels = new UILabel[rows];
+		for (int i = 0; i < rows; i++)
+		{
+			payTable.payoutGroups[i] = Child("PayoutRow" + (i + 1), payTable.gameObject);
+			payTable.payoutLabels[i] = Label("PayoutLabel" + (i + 1), payTable.payoutGroups[i], "");
+			payTable.payoutMuliplierLabels[i] = Label("PayoutMultiplier" + (i + 1), payTable.payoutGroups[i], "");
+		}
+		payTable.jackpotSprites = new GameObject[] { Child("JacksJackpotSprite", payTable.gameObject), Child("DeucesJackpotSprite", payTable.gameObject) };
+		payTable.progressiveJackpotLabel = Label("JackpotLabel", payTable.gameObject, "");
+
+		GameObject overlayObject = new GameObject("FeedbackOverlay");
+		FeedbackOverlay overlay = overlayObject.AddComponent<FeedbackOverlay>();
+		overlay.redeemHandGameobject = Window("WinWindow", overlayObject);
+		overlay.messageLabel = Label("WinMessage", overlay.redeemHandGameobject, "");
+		overlay.amountLabel = Label("WinAmount", overlay.redeemHandGameobject, "");
+		overlay.adBonusLabel = Label("AdBonusLabel", overlay.redeemHandGameobject, "x2 ad bonus!").gameObject;
+		overlay.tryAgainGameobject = Window("TryAgainWindow", overlayObject);
+		Label("TryAgainMessage", overlay.tryAgainGameobject, "Try again!");
+		overlay.getKeyGameobject = Window("KeyWindow", overlayObject);
+		overlay.keyAmount = Label("KeyMessage", overlay.getKeyGameobject, "You found a key!");
+
+		table.SetActive(true);
+		return game;
+	}
+
+	static GameObject Child(string name, GameObject parent)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.parent = parent.transform;
+		return child;
+	}
+
+	static UILabel Label(string name, GameObject parent, string text)
+	{
+		UILabel label = Child(name, parent).AddComponent<UILabel>();
+		label.text = text;
+		return label;
+	}
+
+	static GameObject Button(string name, GameObject table, string functionName)
+	{
+		UIButtonMessage message = Child(name, table).AddComponent<UIButtonMessage>();
+		message.target = table;
+		message.functionName = functionName;
+		return message.gameObject;
+	}
+
+	/// <summary>
+	/// A feedback window: shown by the window queue, it closes itself after two seconds.
+	/// </summary>
+	static GameObject Window(string name, GameObject parent)
+	{
+		GameObject window = Child(name, parent);
+		window.SetActive(false);
+		window.AddComponent<DeactivateAfterDelay>().delay = 2f;
+		return window;
+	}
+
+	/// <summary>
+	/// Prints each active label whose text changed; a label whose name another label shares (the
+	/// cards') is printed with its card's name.
+	/// </summary>
 	static void PrintChangedLabels()
 	{
+		Dictionary<string, int> names = new Dictionary<string, int>();
+		foreach (UnityEngine.Object label in Resources.FindObjectsOfTypeAll(typeof(UILabel)))
+		{
+			int count;
+			names.TryGetValue(label.name, out count);
+			names[label.name] = count + 1;
+		}
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
 		{
 			string last;
 			if (!shown.TryGetValue(label, out last) || last != label.text)
 			{
 				shown[label] = label.text;
-				Console.WriteLine(label.name + ": " + label.text);
+				string name = names[label.name] > 1 ? label.transform.parent.parent.name + "/" + label.name : label.name;
+				Console.WriteLine(name + ": " + label.text);
 			}
 		}
 	}

@@ -90,9 +90,9 @@ public class PlayerProperties
                 string messageType = (string)(message as IDictionary)["message_type"];
                 string messageText = (string)(message as IDictionary)["message"];
                 string playerName = (string)(message as IDictionary)["player_name"];
-                int avatarId = (int)(message as IDictionary)["avatar_id"];
+                int avatarId = Convert.ToInt32((message as IDictionary)["avatar_id"]);
                 string clubName = (string)(message as IDictionary)["club_name"];
-                int timeStamp = (int)(message as IDictionary)["timestamp"];
+                int timeStamp = Convert.ToInt32((message as IDictionary)["timestamp"]);
 
                 Hashtable table = new Hashtable();
                 table.Add("MessageType", messageType);

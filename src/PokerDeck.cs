@@ -97,9 +97,7 @@ public class PokerDeck
         {
             case 1: //ROYAL FLUSH
                 hand.addCard(new PokerCard(6));
-                // This call uses 9 while the card added is 6, so card 6 stays in the deck and can
-                // turn up a second time.
-                cardRoller.use(9);
+                cardRoller.use(6);
                 hand.addCard(new PokerCard(49));
                 cardRoller.use(49);
                 hand.addCard(new PokerCard(19));

@@ -531,7 +531,7 @@ public class PokerHandDeucesWild : PokerHand
             }
             // Fills unheld slots left to right until cardsToAdd reaches zero; any remaining unheld
             // cards stay as they are.
-            foreach (PokerCard c in _cards)
+            foreach (PokerCard c in _cards.ToArray())
             {
                 if (!c.isHeld && cardsToAdd > 0)
                 {
@@ -741,7 +741,7 @@ public class PokerHandDeucesWild : PokerHand
         // candidates run out.
         RandomSet wildChooser = new RandomSet();
         wildChooser.addIntRange(0, wilds.Count-1);
-        foreach (PokerCard c in _cards)
+        foreach (PokerCard c in _cards.ToArray())
         {
             if (wildChooser.count() <= 0)
             {

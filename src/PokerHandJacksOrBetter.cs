@@ -67,6 +67,7 @@ public class PokerHandJacksOrBetter : PokerHand {
 					// Index 5-Count fills slots 0 to 4 in order as the list shrinks.
 					replaceCard(new PokerCard(faces[0]), 5-faces.Count);
 				}
+				deck.useCard(faces[0]);
 				faces.RemoveAt(0);
 			}
 		}
@@ -92,6 +93,7 @@ public class PokerHandJacksOrBetter : PokerHand {
 				} else {
 					replaceCard(new PokerCard(faces[0]), 5-faces.Count);
 				}
+				deck.useCard(faces[0]);
 				faces.RemoveAt(0);
 			}
 		}
@@ -377,7 +379,7 @@ public class PokerHandJacksOrBetter : PokerHand {
 			}
 			
 			// Replaces unheld cards left to right, at most maxTimes of them.
-			foreach (PokerCard C in _cards) {
+			foreach (PokerCard C in _cards.ToArray()) {
 				if ( ! C.isHeld && maxTimes > 0) {
 					int index = _cards.IndexOf(C);
 					replaceCard(new PokerCard(randRoll.roll(false)), index);
@@ -525,7 +527,7 @@ public class PokerHandJacksOrBetter : PokerHand {
 	        // slots run out.
 	        RandomSet set = new RandomSet();
 	        set.addIntRange(0, newCards.Count - 1);
-	        foreach (PokerCard C in _cards) {
+	        foreach (PokerCard C in _cards.ToArray()) {
 	            if (set.count() > 0) {
 		            if (!C.isHeld) {
 						int index = _cards.IndexOf(C);

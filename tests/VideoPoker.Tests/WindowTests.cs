@@ -10,12 +10,9 @@ public class WindowTests : GameTest
 
 	public WindowTests()
 	{
-		manager = new GameObject("WindowsManager").AddComponent<WindowsManager>();
-		new GameObject("OtherWindowsManager").AddComponent<OtherWindowsManager>();
-		GameObject monolith = new GameObject("Monolith");
-		monolith.AddComponent<Monolith>();
-		popups = new GameObject("ConnectionlessPopupManager").AddComponent<ConnectionlessPopupManager>();
-		popups.transform.parent = monolith.transform;
+		Program.BuildWindows();
+		manager = (WindowsManager)AbstractWindowsManager.Instance;
+		popups = ConnectionlessPopupManager.Instance;
 		new GameObject("ConnectionlessObjectFinder").AddComponent<ConnectionlessObjectFinder>();
 	}
 
