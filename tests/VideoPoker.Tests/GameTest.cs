@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataPath);
 		Environment.SetEnvironmentVariable("IMAGE_CDN_PATH", Path.Combine(dataPath, "cdn"));
 		Host.Reset();
+		Economy.initialized = false;
 		Console.SetError(log);
 	}
 
