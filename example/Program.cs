@@ -5,8 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Does the Unity player's part: builds the scene's objects, runs the frame loop and turns each
 /// input line into a tap on the object it names (an empty line just lets a second pass). After
-/// each line it prints the active labels whose text changed. End of input, or the game quitting,
-/// ends it.
+/// each line it prints the active labels whose text changed. End of input quits the game, as
+/// closing the player would; the game may quit by itself.
 /// </summary>
 public static class Program
 {
@@ -23,6 +23,7 @@ public static class Program
 		}
 		BuildScene();
 		BuildTable();
+		BuildHud();
 		Host.Step(1f);
 		PrintChangedLabels();
 		string line;
@@ -44,6 +45,7 @@ public static class Program
 			Host.Step(1f);
 			PrintChangedLabels();
 		}
+		Application.Quit();
 	}
 
 	/// <summary>
@@ -117,6 +119,20 @@ public static class Program
 		game.betLabel = Label("BetLabel", table, "");
 		game.winLabel = Label("WinLabel", table, "");
 		game.giftIndicator = Child("GiftIndicator", table);
+		game.giftIndicator.AddComponent<SecretGiftIndicator>().levelCounterLabel = Label("GiftLevel", game.giftIndicator, "");
+		game.secretGiftAnimation = Window("SecretGift", table).AddComponent<SecretGiftAnimation>();
+		game.secretGiftAnimation.giftLabel = Label("SecretGiftAmount", game.secretGiftAnimation.gameObject, "");
+
+		GameObject levelUp = Child("LevelUpBanner", table);
+		levelUp.SetActive(false);
+		game.levelupFrictionless = levelUp.AddComponent<LevelupFrictionless>();
+		game.levelupFrictionless.amountLabel = Label("LevelUpReward", levelUp, "");
+		game.levelupFrictionless.tweenPos = levelUp.AddComponent<TweenPosition>();
+		game.levelupFrictionless.glow = levelUp.AddComponent<TweenColor>();
+		game.levelupFrictionless.tweenScale = levelUp.AddComponent<TweenScale>();
+		game.levelupFrictionless.tweenScale.enabled = false;
+		game.levelupFrictionless.tweenScale.eventReceiver = levelUp;
+		game.levelupFrictionless.tweenScale.callWhenFinished = "RewardAndClose";
 
 		GameObject outOfCredits = Child("OutOfCreditsPopup", table);
 		outOfCredits.SetActive(false);
@@ -159,6 +175,38 @@ public static class Program
 
 		table.SetActive(true);
 		return game;
+	}
+
+	/// <summary>
+	/// The HUD's credits, keys and eggs views.
+	/// </summary>
+	public static void BuildHud()
+	{
+		foreach (VariableGameBasedSprite.VariableSpriteType currency in new VariableGameBasedSprite.VariableSpriteType[] { VariableGameBasedSprite.VariableSpriteType.credits, VariableGameBasedSprite.VariableSpriteType.keys, VariableGameBasedSprite.VariableSpriteType.eggs })
+		{
+			GameObject view = new GameObject("Hud_" + currency);
+			view.SetActive(false);
+			CurrencyStatView stat = view.AddComponent<CurrencyStatView>();
+			stat.currency = currency;
+			stat.showMoreButton = false;
+			CurrencyStatView.UISetup ui = new CurrencyStatView.UISetup();
+			ui.trough = Child("Trough", view).AddComponent<UISprite>();
+			ui.label = Label("Hud_" + currency + "Label", view, "");
+			ui.tickLabel = ui.label.gameObject.AddComponent<TickUpLabel>();
+			GameObject icon = Child("Icon", view);
+			icon.AddComponent<UISprite>();
+			ui.currencySprite = icon.AddComponent<VariableGameBasedSprite>();
+			SetSerialized(stat, "UI", ui);
+			view.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// Sets a private serialized field, as the scene's editor does.
+	/// </summary>
+	static void SetSerialized(object target, string field, object value)
+	{
+		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
 	}
 
 	static GameObject Child(string name, GameObject parent)
@@ -213,7 +261,7 @@ public static class Program
 			if (!shown.TryGetValue(label, out last) || last != label.text)
 			{
 				shown[label] = label.text;
-				string name = names[label.name] > 1 ? label.transform.parent.parent.name + "/" + label.name : label.name;
+				string name = names[label.name] > 1 ? label.transform.root.name + "/" + label.name : label.name;
 				Console.WriteLine(name + ": " + label.text);
 			}
 		}

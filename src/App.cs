@@ -20,6 +20,7 @@ public abstract class App : MonoBehaviour
 	private static Player player;
 	private static StorageManager storage;
 	private static AppConfig config;
+	private static StoreConfig storeConfig;
 	private static List<AppComponent> components = new List<AppComponent>();
 	private static Tracker tracker = new Tracker();
 	private static ApiRequester apiRequester = new ApiRequester();
@@ -60,6 +61,18 @@ public abstract class App : MonoBehaviour
 				config = new AppConfig();
 			}
 			return config;
+		}
+	}
+
+	public static StoreConfig StoreConfig
+	{
+		get
+		{
+			if (storeConfig == null)
+			{
+				storeConfig = new StoreConfig(Config);
+			}
+			return storeConfig;
 		}
 	}
 
@@ -128,12 +141,24 @@ public abstract class App : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Going to the background saves the player; coming back syncs with the server.
+	/// </summary>
 	void OnApplicationPause(bool paused)
 	{
-		if (!paused)
+		if (paused)
+		{
+			player.SaveState();
+		}
+		else
 		{
 			ServerHandler.Instance.RequestDataFlush(true);
 		}
+	}
+
+	void OnApplicationQuit()
+	{
+		player.SaveState();
 	}
 
 	void OnServerAnswer(IDictionary answer)

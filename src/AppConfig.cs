@@ -15,6 +15,11 @@ public class AppConfig
 		values = Json.Deserialize(asset.text) as IDictionary;
 	}
 
+	public IList List(string key)
+	{
+		return values[key] as IList;
+	}
+
 	public string Key(string key)
 	{
 		object value = values[key];

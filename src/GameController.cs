@@ -27,6 +27,8 @@ public class GameController : MonoBehaviour
 	public UILabel betLabel;
 	public UILabel winLabel;
 	public GameObject giftIndicator;
+	public SecretGiftAnimation secretGiftAnimation;
+	public LevelupFrictionless levelupFrictionless;
 	public OutOfCreditsPopup outOfCreditsPopup;
 	public JackpotMultiplierManager jackpotMultiplierManager;
 
@@ -355,21 +357,39 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds the XP; each time the experience reaches Economy.xpNeeded the player goes up a level.
+	/// Adds the XP; each time the experience reaches Economy.xpNeeded the player goes up a level,
+	/// and the level-up window opens: the table's frictionless one when it holds one, else the
+	/// popup. A secret gift level queues the table's gift animation.
 	/// </summary>
 	public static void GrantExpCheckForLevelup(decimal amount)
 	{
 		Player player = App.Player;
+		GameController table = Instance;
+		bool leveledUp = false;
 		player.experience += (int)amount;
 		while (player.experience >= Economy.xpNeeded)
 		{
 			player.experience -= Economy.xpNeeded;
 			player.level++;
 			Economy.setLevel(player.level);
+			leveledUp = true;
 			NotificationCenter.DefaultCenter.PostNotification(null, "OnLevelUp");
+			if (Economy.awardSecretCreditBonus && table != null && table.secretGiftAnimation != null)
+			{
+				AbstractWindowsManager.Instance.AddToQueue(table.secretGiftAnimation.gameObject);
+				Economy.resetSecretBonusContrib();
+			}
 		}
 		player.SaveState();
 		NotificationCenter.DefaultCenter.PostNotification(null, "UpdatePlayerStats");
+		if (leveledUp && table != null && table.levelupFrictionless != null)
+		{
+			table.levelupFrictionless.TurnOn();
+		}
+		else if (leveledUp)
+		{
+			ConnectionlessPopupManager.EnableWindow<LevelupPopup>();
+		}
 	}
 
 	/// <summary>

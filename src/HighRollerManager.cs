@@ -1,12 +1,10 @@
-using System;
-
 /// <summary>
-/// Whether the high-roller bet is offered.
+/// Whether the high-roller bet is offered: the server's knobs switch the feature on.
 /// </summary>
 public class HighRollerManager
 {
 	public static bool isEnabled
 	{
-		get { throw new NotImplementedException("Economy, XP and level-ups, the secret gift, feature unlocks and the currency views"); }
+		get { return App.Storage.getKnobs().isFeatureEnabled("high_roller"); }
 	}
 }

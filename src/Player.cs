@@ -100,6 +100,7 @@ public class Player
 		json.Add("level", level);
 		json.Add("experience", experience);
 		properties.Encode(ref json);
+		ClubManager.Encode(json);
 		return json;
 	}
 

@@ -1,18 +1,16 @@
 using System;
-using UnityEngine;
 
 /// <summary>
 /// Bets sized from the player's balance.
 /// </summary>
-public class PlayerScore : MonoBehaviour
+public class PlayerScore : MonoSingletonSelfGenerating<PlayerScore>
 {
-	public static PlayerScore Instance
-	{
-		get { throw new NotImplementedException("Economy, XP and level-ups, the secret gift, feature unlocks and the currency views"); }
-	}
-
+	/// <summary>
+	/// The share of the balance, held between min and max, in whole credits.
+	/// </summary>
 	public decimal GetBetFromPercentage(decimal percentage, decimal min, decimal max)
 	{
-		throw new NotImplementedException("Economy, XP and level-ups, the secret gift, feature unlocks and the currency views");
+		decimal balance = Math.Min(Math.Max(App.Player.credits, min), max);
+		return Math.Truncate(balance * percentage);
 	}
 }

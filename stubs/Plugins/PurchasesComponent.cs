@@ -1,4 +1,5 @@
-// Stand-in for the app component that wires the store billing SDK: nothing of it runs on this machine.
+// Stand-in for the app component that wires the store billing SDK: there is no store here, so
+// every purchase answers unpaid.
 namespace pririto.plugins
 {
 	public class PurchasesComponent : AppComponent
@@ -7,9 +8,17 @@ namespace pririto.plugins
 		{
 		}
 
+		/// <summary>
+		/// The store answers unpaid: the purchase is reported as cancelled, as a refused store
+		/// purchase is.
+		/// </summary>
 		public void Purchase(string productId)
 		{
-			throw new System.NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+			UnityEngine.Debug.Log("Billing: the purchase of " + productId + " was cancelled");
+			if (SpecialPurchaseManager.Instance != null)
+			{
+				SpecialPurchaseManager.Instance.ErrorInPurchase("purchase cancelled: " + productId);
+			}
 		}
 	}
 }

@@ -5,6 +5,11 @@ public class Tracker
 {
 	public readonly List<string> tracked = new List<string>();
 
+	public void track(string eventName)
+	{
+		tracked.Add(eventName);
+	}
+
 	public void track(string eventName, string param)
 	{
 		tracked.Add(eventName + " " + param);

@@ -5,6 +5,7 @@ using UnityEngine;
 public class SlotsEngine : MonoBehaviour
 {
 	public decimal machinePrice = 1;
+	public SlotMachine machine = new SlotMachine();
 
 	public static SlotsEngine Instance
 	{

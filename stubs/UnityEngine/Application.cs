@@ -52,11 +52,25 @@ namespace UnityEngine
             Debug.Log("OpenURL: " + url);
         }
 
-        /// <summary>Saves the prefs as the player does on quit and asks the host to stop.</summary>
+        /// <summary>No scene files are built into this player: loading one fails as Unity's does for a scene left out of the build.</summary>
+        public static void LoadLevel(string name)
+        {
+            Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+        }
+
+        /// <summary>
+        /// Sends OnApplicationQuit to every active behaviour, saves the prefs as the player does on
+        /// quit and asks the host to stop.
+        /// </summary>
         public static void Quit()
         {
-            PlayerPrefs.Save();
+            if (Host.QuitRequested)
+            {
+                return;
+            }
             Host.QuitRequested = true;
+            Host.SendToAll("OnApplicationQuit", null, false);
+            PlayerPrefs.Save();
         }
     }
 

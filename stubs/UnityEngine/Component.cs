@@ -83,6 +83,11 @@ namespace UnityEngine
         {
             gameObjectValue.SendMessageUpwards(methodName);
         }
+
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            gameObjectValue.SendMessageUpwards(methodName, value, options);
+        }
     }
 
     public class Behaviour : Component

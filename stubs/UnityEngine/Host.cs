@@ -91,11 +91,16 @@ namespace UnityEngine
         /// <summary>Sends OnApplicationPause to every active behaviour, as the OS would.</summary>
         public static void Pause(bool paused)
         {
+            SendToAll("OnApplicationPause", paused, true);
+        }
+
+        internal static void SendToAll(string message, object value, bool withArgument)
+        {
             foreach (MonoBehaviour b in Behaviours())
             {
                 if (b.Running)
                 {
-                    b.Call("OnApplicationPause", paused, true);
+                    b.Call(message, value, withArgument);
                 }
             }
         }

@@ -81,7 +81,10 @@ namespace UnityEngine
             return FindObjectOfType(typeof(T)) as T;
         }
 
-        /// <summary>Every component of the type on an active object, or active objects themselves.</summary>
+        /// <summary>
+        /// Every component of the type on an active object, or active objects themselves, in an
+        /// array of that type, as Unity's.
+        /// </summary>
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
@@ -103,7 +106,9 @@ namespace UnityEngine
                     }
                 }
             }
-            return found.ToArray();
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object

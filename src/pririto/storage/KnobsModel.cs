@@ -9,5 +9,13 @@ namespace pririto.storage
 		{
 			return data.getJsonDictionary("progressive_jackpot");
 		}
+
+		/// <summary>
+		/// Features are switched on in the knobs' "features" object; a missing one is off.
+		/// </summary>
+		public bool isFeatureEnabled(string feature)
+		{
+			return data.getJsonDictionary("features").getBool(feature);
+		}
 	}
 }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The window that asks the player to pick a profile name.
+/// </summary>
+public class UpdateProfilePopup : MonoBehaviour
+{
+}
