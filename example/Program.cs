@@ -178,14 +178,20 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The HUD's credits, keys and eggs views.
+	/// The HUD's credits, keys and eggs views; the credits view is tagged for the popups that
+	/// replicate it.
 	/// </summary>
 	public static void BuildHud()
 	{
+		GameObject hud = new GameObject("Hud");
 		foreach (VariableGameBasedSprite.VariableSpriteType currency in new VariableGameBasedSprite.VariableSpriteType[] { VariableGameBasedSprite.VariableSpriteType.credits, VariableGameBasedSprite.VariableSpriteType.keys, VariableGameBasedSprite.VariableSpriteType.eggs })
 		{
-			GameObject view = new GameObject("Hud_" + currency);
+			GameObject view = Child("Hud_" + currency, hud);
 			view.SetActive(false);
+			if (currency == VariableGameBasedSprite.VariableSpriteType.credits)
+			{
+				view.tag = "PlayerCreditsStatView";
+			}
 			CurrencyStatView stat = view.AddComponent<CurrencyStatView>();
 			stat.currency = currency;
 			stat.showMoreButton = false;

@@ -179,6 +179,15 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
+            CopyFields((object)from, to, map);
+            if (from is Behaviour)
+            {
+                ((Behaviour)to).enabledValue = ((Behaviour)from).enabled;
+            }
+        }
+
+        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+        {
             for (Type t = from.GetType(); t != null && t.Namespace != "UnityEngine"; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -186,21 +195,31 @@ namespace UnityEngine
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
-            if (from is Behaviour)
-            {
-                ((Behaviour)to).enabledValue = ((Behaviour)from).enabled;
-            }
         }
 
+        static bool Copied(Type type)
+        {
+            return typeof(Object).IsAssignableFrom(type) || (type.IsClass && type.Assembly == typeof(Object).Assembly && type.IsDefined(typeof(SerializableAttribute), false));
+        }
+
+        /// <summary>
+        /// References into the cloned tree point at the clones; the game's serializable classes,
+        /// arrays and lists of them are copied, as Unity's serializer copies them.
+        /// </summary>
         static object Remap(object value, Dictionary<Object, Object> map)
         {
-            Object o = value as Object;
-            if (o != null && map.ContainsKey(o))
+            if (value == null)
             {
-                return map[o];
+                return null;
             }
+            Object o = value as Object;
+            if (o != null)
+            {
+                return map.ContainsKey(o) ? map[o] : value;
+            }
+            Type type = value.GetType();
             Array array = value as Array;
-            if (array != null && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+            if (array != null && Copied(type.GetElementType()))
             {
                 Array copy = (Array)array.Clone();
                 for (int i = 0; i < copy.Length; i++)
@@ -210,13 +229,19 @@ namespace UnityEngine
                 return copy;
             }
             IList list = value as IList;
-            if (list != null && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
+            if (list != null && type.IsGenericType && Copied(type.GetGenericArguments()[0]))
             {
-                IList copy = (IList)Activator.CreateInstance(value.GetType());
+                IList copy = (IList)Activator.CreateInstance(type);
                 foreach (object item in list)
                 {
                     copy.Add(Remap(item, map));
                 }
+                return copy;
+            }
+            if (array == null && list == null && Copied(type))
+            {
+                object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+                CopyFields(value, copy, map);
                 return copy;
             }
             return value;
