@@ -62,6 +62,7 @@ public class ProgressTests : GameTest
 
 		LevelupPopup popup = ConnectionlessPopupManager.GetWindow<LevelupPopup>();
 		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal("2", popup.GetComponentInChildren<UILabel>().text);
 		ServerHandler.Instance.RequestDataFlush(true);
 		Host.Step(Host.FrameSeconds);
 		Assert.Contains("\"club_contributions\":[{\"points\":25,\"condition\":0}]", File.ReadAllText(Path.Combine(dataPath, "server-received.json")));
