@@ -174,6 +174,8 @@ public abstract class App : MonoBehaviour
 			player.UpdateFromServer(playerData);
 		}
 		OnServerUpdatedData();
+		KnobUIManager.OnDataReady();
+		NewsFlash.OnDataReady();
 	}
 
 	public static void InitialUpdateComponents()

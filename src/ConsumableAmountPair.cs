@@ -20,7 +20,7 @@ public class ConsumableAmountPair : SerializableKeyValuePair<Consumable, decimal
         Value = value;
     }
 
-    public ConsumableAmountPair(Consumable key, decimal value, int scale = 1, ReceiptType receiptType = ReceiptType.IAP)
+    public ConsumableAmountPair(Consumable key, decimal value, int scale = 1, ReceiptType receiptType = ReceiptType.PURCHASE)
     {
         Key = key;
         Value = value;

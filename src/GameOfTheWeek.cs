@@ -91,7 +91,7 @@ public class GameOfTheWeek : MonoSingleton<GameOfTheWeek>
 		Debug.Log("GameOfTheWeek - gamePackages:" + App.Config.Key("packageName"));
 		string packageName =  App.Config.Key("packageName");
 		//if the network promo has this app from itself.
-		if(gameName == packageName)
+		if(promoPackageName == packageName)
 		{
 			return;
 		}

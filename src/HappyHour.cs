@@ -4,7 +4,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// One timed bonus event. Start and end are Unix seconds and are converted to UTC.
+/// One timed bonus event. Start and end are Unix seconds and are converted to the device's local
+/// time, the time base of DateTime.Now that they are compared with.
 /// </summary>
 public class HappyHour {
 
@@ -91,6 +92,6 @@ public class HappyHour {
 		}
 	}
   private DateTime FromUnixTime( int unixTime ) {
-    return new DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds( unixTime );
+    return new DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds( unixTime ).ToLocalTime();
   }
 }

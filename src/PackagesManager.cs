@@ -427,7 +427,7 @@ public class PackagesManager
     }
 
     /// <summary>
-    /// Only VPOKER_APP gets the standard lists. Every other game value falls through to the blue
+    /// Only VideoPoker gets the standard lists. Every other game value falls through to the blue
     /// lists.
     /// </summary>
     private static List<Dictionary<string, object>> GetListToUseForGame(string packageType)
@@ -436,9 +436,9 @@ public class PackagesManager
 
         switch (app)
         {
-            case VPokerApp.GameNames.VPOKER_APP:
+            case VPokerApp.GameNames.VideoPoker:
                 return GetListToUseForVPoker(packageType);
-            case VPokerApp.GameNames.VPOKER_APP_BLUE:
+            case VPokerApp.GameNames.VideoPokerBlue:
             default:
                 return GetListToUseForVPokerBlue(packageType);
         }
@@ -516,7 +516,7 @@ public class PackagesManager
         List<Dictionary<string, object>> packages = GetListToUseForGame(packageType);
         JsonDictionary package = new JsonDictionary(packages[index]);
 
-        return package.getFloat("price", 1.0f);
+        return package.getFloat(PRICE, 1.0f);
     }
 
     public static JsonDictionary GetPackageByIndex(string packageType, int index)
@@ -535,7 +535,7 @@ public class PackagesManager
     }
 
     /// <summary>
-    /// Multiplies "amount" (default 100) by a bonus percentage read from "bonus" (default "0").
+    /// Multiplies the credits (default 100) by a bonus percentage read from "bonus" (default "0").
     /// </summary>
     public static int GetTotalAmountByPackage(JsonDictionary thePack)
     {
@@ -550,7 +550,7 @@ public class PackagesManager
         // unchanged.
         float bonusMultiplier = float.Parse("1." + bonusPercentage);
 
-        return (int)Math.Round((thePack.getInt("amount", 100) * bonusMultiplier));
+        return (int)Math.Round((thePack.getInt(CREDITS, 100) * bonusMultiplier));
     }
 
     /// <summary>

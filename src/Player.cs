@@ -1,7 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
+using MiniJSON;
+using pririto.storage;
 
 /// <summary>
 /// The player's balances and progress, kept in PlayerPrefs. A new player starts from Economy's
@@ -15,6 +18,9 @@ public class Player
 	private const string TOTAL_PURCHASE_KEY = "player_total_purchase";
 	private const string LAST_PURCHASE_KEY = "player_last_purchase";
 	private const string VIP_POINTS_KEY = "player_vip_points";
+	private const string LAST_DAILY_CREDITS_KEY = "player_last_daily_credits";
+	private const string NETWORK_PROMO_KEY = "player_network_promo";
+	private const string PLAYER_STATS_KEY = "player_stats";
 
 	private decimal _credits;
 	private PlayerProperties properties;
@@ -25,6 +31,13 @@ public class Player
 	public float TotalPurchase;
 	public int VipPonts;
 	private float _lastPurchasePrice;
+
+	/// <summary>
+	/// When the periodic bonus was last collected; never, for a new player.
+	/// </summary>
+	public DateTime last_daily_credits = JsonDictionary.UnixTimeZero;
+	private Dictionary<string, string> _networkPromo = new Dictionary<string, string>();
+	private Dictionary<string, int> _playerStats = new Dictionary<string, int>();
 
 	public Player(bool isNew)
 	{
@@ -44,6 +57,15 @@ public class Player
 			TotalPurchase = PlayerPrefs.GetFloat(TOTAL_PURCHASE_KEY, 0f);
 			_lastPurchasePrice = PlayerPrefs.GetFloat(LAST_PURCHASE_KEY, 0f);
 			VipPonts = PlayerPrefs.GetInt(VIP_POINTS_KEY, 0);
+			last_daily_credits = new DateTime(long.Parse(PlayerPrefs.GetString(LAST_DAILY_CREDITS_KEY, JsonDictionary.UnixTimeZero.Ticks.ToString())), DateTimeKind.Utc);
+			foreach (DictionaryEntry promo in (IDictionary)Json.Deserialize(PlayerPrefs.GetString(NETWORK_PROMO_KEY, "{}")))
+			{
+				_networkPromo.Add(promo.Key.ToString(), promo.Value.ToString());
+			}
+			foreach (DictionaryEntry stat in (IDictionary)Json.Deserialize(PlayerPrefs.GetString(PLAYER_STATS_KEY, "{}")))
+			{
+				_playerStats.Add(stat.Key.ToString(), Convert.ToInt32(stat.Value));
+			}
 		}
 	}
 
@@ -73,6 +95,22 @@ public class Player
 		get { return _lastPurchasePrice; }
 	}
 
+	/// <summary>
+	/// The studio's promoted games, by package: when the promo was last shown, or INSTALLED.
+	/// </summary>
+	public Dictionary<string, string> networkPromo
+	{
+		get { return _networkPromo; }
+	}
+
+	/// <summary>
+	/// Counters the game keeps about the player.
+	/// </summary>
+	public Dictionary<string, int> PLAYER_STATS
+	{
+		get { return _playerStats; }
+	}
+
 	public void AddCredits(decimal amount)
 	{
 		_credits += amount;
@@ -86,6 +124,9 @@ public class Player
 		PlayerPrefs.SetFloat(TOTAL_PURCHASE_KEY, TotalPurchase);
 		PlayerPrefs.SetFloat(LAST_PURCHASE_KEY, _lastPurchasePrice);
 		PlayerPrefs.SetInt(VIP_POINTS_KEY, VipPonts);
+		PlayerPrefs.SetString(LAST_DAILY_CREDITS_KEY, last_daily_credits.Ticks.ToString());
+		PlayerPrefs.SetString(NETWORK_PROMO_KEY, Json.Serialize(_networkPromo));
+		PlayerPrefs.SetString(PLAYER_STATS_KEY, Json.Serialize(_playerStats));
 		// Saves the properties too and flushes the prefs.
 		properties.Save();
 	}

@@ -435,10 +435,10 @@ public class PlayerProperties
     {
         // only set it when it has not been set yet
         EditorLog(">> SETTING LAST MORE GAMES FROM DIFF...");
-        // The timestamp is filled only while it equals DateTime.MinValue; once set, later diffs
-        // never change it. Without the key in the diff it becomes one day (86400 seconds) before
-        // now.
-        if (this.last_more_games_bonus == DateTime.MinValue)
+        // The timestamp is filled only while it holds its start value, UnixTimeZero; once set,
+        // later diffs never change it. Without the key in the diff it becomes one day (86400
+        // seconds) before now.
+        if (this.last_more_games_bonus == JsonDictionary.UnixTimeZero)
         {
             if (diff.Contains(last_more_games_key))
             {

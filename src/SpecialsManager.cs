@@ -24,6 +24,43 @@ public class SpecialsManager
 		return specials;
 	}
 
+	/// <summary>
+	/// The happy hours not over yet, the earliest first.
+	/// </summary>
+	public static List<string> GetAllHappyHours()
+	{
+		List<HappyHour> specials = Specials();
+		specials.Sort(delegate(HappyHour a, HappyHour b) { return a.start.CompareTo(b.start); });
+		List<string> ids = new List<string>();
+		foreach (HappyHour happyHour in specials)
+		{
+			if (!happyHour.expired)
+			{
+				ids.Add(happyHour.id);
+			}
+		}
+		return ids;
+	}
+
+	/// <summary>
+	/// The running happy hour, else the next one; "-----" when none is coming.
+	/// </summary>
+	public static Dictionary<string, object> GetCurrentHappyHour()
+	{
+		List<string> coming = GetAllHappyHours();
+		string current = coming.Count > 0 ? coming[0] : "-----";
+		foreach (HappyHour happyHour in Specials())
+		{
+			if (happyHour.active)
+			{
+				current = happyHour.id;
+			}
+		}
+		Dictionary<string, object> happyHourData = new Dictionary<string, object>();
+		happyHourData.Add("id", current);
+		return happyHourData;
+	}
+
 	public static bool IsActive(string special)
 	{
 		foreach (HappyHour happyHour in Specials())

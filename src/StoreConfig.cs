@@ -8,6 +8,7 @@ using System.Collections.Generic;
 public class StoreConfig
 {
 	private List<Consumable> purchases = new List<Consumable>();
+	private CurrencyTheme currencyTheme = new CurrencyTheme();
 
 	public StoreConfig(AppConfig config)
 	{
@@ -15,6 +16,11 @@ public class StoreConfig
 		{
 			purchases.Add((Consumable)Enum.Parse(typeof(Consumable), name.ToString()));
 		}
+	}
+
+	public CurrencyTheme CurrencyTheme
+	{
+		get { return currencyTheme; }
 	}
 
 	/// <summary>

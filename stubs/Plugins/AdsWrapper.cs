@@ -3,6 +3,12 @@ public class AdsWrapper
 {
 	public static int interstitialRequests;
 
+	/// <summary>A player who has bought something sees fewer ads.</summary>
+	public static bool IsPurchaser()
+	{
+		return App.Player.TotalPurchase > 0;
+	}
+
 	public static void ShowInterstitial(InterstitialContext context)
 	{
 		interstitialRequests++;

@@ -31,9 +31,13 @@ namespace UnityEngine
             get { return true; }
         }
 
+        static string loadedLevel = "GameLobby";
+
+        /// <summary>The scene the host loaded last (Host.LoadScene); the game starts in its lobby.</summary>
         public static string loadedLevelName
         {
-            get { return "Main"; }
+            get { return loadedLevel; }
+            internal set { loadedLevel = value; }
         }
 
         public static NetworkReachability internetReachability

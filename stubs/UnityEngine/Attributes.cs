@@ -1,5 +1,5 @@
-// Stand-ins for the Unity editor attributes: markers only, read by nothing but Resources'
-// placeholder prefabs (SerializeField).
+// Stand-ins for the Unity attributes: markers, read only where Unity reads them
+// (RequireComponent by AddComponent, SerializeField by Resources' placeholder prefabs).
 using System;
 
 namespace UnityEngine
@@ -16,8 +16,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
+        internal readonly Type required;
+
         public RequireComponent(Type requiredComponent)
         {
+            required = requiredComponent;
         }
     }
 

@@ -141,9 +141,19 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        /// <summary>Adds a component; on an active object it runs Awake, then OnEnable.</summary>
+        /// <summary>
+        /// Adds a component, after the components it requires; on an active object it runs Awake,
+        /// then OnEnable.
+        /// </summary>
         public Component AddComponent(Type type)
         {
+            foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (GetComponent(require.required) == null)
+                {
+                    AddComponent(require.required);
+                }
+            }
             Component c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             MonoBehaviour b = c as MonoBehaviour;

@@ -299,8 +299,9 @@ namespace UnityEngine
         }
 
         /// <summary>A change of scene: every root object not kept by DontDestroyOnLoad is destroyed.</summary>
-        public static void LoadScene()
+        public static void LoadScene(string name)
         {
+            Application.loadedLevelName = name;
             foreach (GameObject go in Objects.ToArray())
             {
                 if (go.transform.parent == null && !go.keepOnLoad)
@@ -335,6 +336,7 @@ namespace UnityEngine
             QuitRequested = false;
             Time.Reset();
             SetScreen(1280, 720, 320f);
+            Application.loadedLevelName = "GameLobby";
             Resources.Reset();
             PlayerPrefs.Reset();
         }

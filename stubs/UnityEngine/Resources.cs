@@ -81,7 +81,8 @@ namespace UnityEngine
         /// <summary>
         /// A new inactive object named after the path's last part, carrying the MonoBehaviour of
         /// that name when there is one, whose serialized reference fields hold blank children
-        /// named after the fields.
+        /// named after the fields; its serialized strings, arrays and lists are empty, as Unity's
+        /// serializer leaves them.
         /// </summary>
         static GameObject Placeholder(string name)
         {
@@ -102,7 +103,19 @@ namespace UnityEngine
                     {
                         continue;
                     }
-                    if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType))
+                    if (f.FieldType == typeof(string))
+                    {
+                        f.SetValue(component, "");
+                    }
+                    else if (f.FieldType.IsArray)
+                    {
+                        f.SetValue(component, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    }
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        f.SetValue(component, Activator.CreateInstance(f.FieldType));
+                    }
+                    else if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType))
                     {
                         GameObject child = new GameObject(f.Name);
                         child.transform.SetParentSilently(prefab.transform);

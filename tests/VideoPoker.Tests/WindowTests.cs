@@ -170,7 +170,7 @@ public class WindowTests : GameTest
 		Assert.Equal(2, Stores());
 		Assert.False(loader.enabled);
 
-		Host.LoadScene();
+		Host.LoadScene("VideoPoker");
 
 		Assert.Equal(2, Stores());
 		Assert.True(loader);

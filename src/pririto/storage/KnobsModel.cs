@@ -10,6 +10,11 @@ namespace pririto.storage
 			return data.getJsonDictionary("progressive_jackpot");
 		}
 
+		public JsonDictionary getNewsFlashConfiguration()
+		{
+			return data.getJsonDictionary("news_flash");
+		}
+
 		/// <summary>
 		/// Features are switched on in the knobs' "features" object; a missing one is off.
 		/// </summary>
