@@ -11,7 +11,7 @@ public class StoreController : MonoBehaviour
 {
 	public static StoreController GetInstance()
 	{
-		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+		return MonoSingletonSelfGenerating<StoreController>.Instance;
 	}
 
 	/// <summary>
@@ -59,8 +59,13 @@ public class StoreController : MonoBehaviour
 		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
 	}
 
+	/// <summary>
+	/// Opens the store window on the category's tab.
+	/// </summary>
 	public void ShowBuyWindow(Consumable category, string source)
 	{
-		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+		StoreViewUI store = StoreViewUI.GetInstance();
+		store.currentTab = category;
+		ConnectionlessPopupManager.EnableWindow<StoreViewUI>();
 	}
 }

@@ -7,9 +7,14 @@ using UnityEngine;
 /// </summary>
 public class StoreViewUI : MonoSingleton<StoreViewUI>
 {
+	public Consumable currentTab = Consumable.credits;
+
+	/// <summary>
+	/// The store window, loaded by type under the Monolith.
+	/// </summary>
 	public static StoreViewUI GetInstance()
 	{
-		return Instance;
+		return ConnectionlessPopupManager.GetWindow<StoreViewUI>();
 	}
 
 	public void ShowReceipts(List<ConsumableAmountPair> awards, bool purchased)

@@ -1,7 +1,8 @@
 // Stand-in for the game server connection: a local server. It answers the app's data request
 // from the JSON file server.json in the persistent data path (knobs, specials, scrapbooks and the
 // player's fields and messages, written there by whoever runs the game) and keeps what the app
-// sends it in server-received.json beside it. The answer comes on the next frame. No network.
+// sends it in server-received.json beside it. The answer comes on the next frame; a server.json
+// that says "offline": true is a server that can't be reached, which answers nothing. No network.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,6 +50,10 @@ public class ServerHandler : MonoBehaviour
 			return;
 		}
 		requested = false;
+		if (!App.ApiRequester.Reachable())
+		{
+			return;
+		}
 		string folder = Application.persistentDataPath;
 		File.WriteAllText(Path.Combine(folder, "server-received.json"), Json.Serialize(encodePlayer()));
 		string file = Path.Combine(folder, "server.json");
