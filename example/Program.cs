@@ -24,6 +24,7 @@ public static class Program
 		BuildScene();
 		BuildTable();
 		BuildHud();
+		BuildStore();
 		Host.Step(1f);
 		PrintChangedLabels();
 		string line;
@@ -175,6 +176,79 @@ public static class Program
 
 		table.SetActive(true);
 		return game;
+	}
+
+	/// <summary>
+	/// The store root: the store window with its tile, the items-granted window and the special
+	/// purchase handlers, and the button that opens the store.
+	/// </summary>
+	public static void BuildStore()
+	{
+		GameObject root = new GameObject("StoreRoot");
+		OtherWindowsManager.Instance.additionalRoots.Add(root);
+
+		GameObject window = Child("StoreWindow", root);
+		window.SetActive(false);
+		StoreViewUI store = window.AddComponent<StoreViewUI>();
+		store.itemGrid = Child("StoreItems", window).AddComponent<UIGrid>();
+		GameObject tile = Child("StoreTile", root);
+		tile.SetActive(false);
+		StoreItemButton button = tile.AddComponent<StoreItemButton>();
+		tile.AddComponent<UIButtonMessage>().functionName = "ClickedItem";
+		button.itemDisplay = ItemDisplay("Item", tile);
+		button.bundleItemGrid = Child("BundleItems", tile).AddComponent<UICenterableGrid>();
+		button.bundleItemRoot = button.bundleItemGrid.transform;
+		button.bundleItemDisplay = new ItemDisplay[4];
+		for (int i = 0; i < 4; i++)
+		{
+			button.bundleItemDisplay[i] = ItemDisplay("BundleItem" + (i + 1), button.bundleItemGrid.gameObject);
+		}
+		button.costLabel = Label("Cost", tile, "");
+		button.regLabel = Label("Regular", tile, "");
+		button.regPriceLabel = Label("RegularPrice", tile, "");
+		button.saleDisplayRoot = Child("Sale", tile).transform;
+		button.saleLabel = Label("SaleText", button.saleDisplayRoot.gameObject, "SALE");
+		button.salePriceLabel = Label("SalePrice", tile, "");
+		button.selectedBox = Child("Selected", tile).AddComponent<UICheckbox>();
+		button.freeDisplay = Child("Free", tile);
+		button.priceAndSale = Child("PriceAndSale", tile);
+		store.tilePrefab = button;
+
+		GameObject granted = Child("ItemsGranted", root);
+		ItemsGrantedWindow grantedWindow = granted.AddComponent<ItemsGrantedWindow>();
+		GameObject grantedView = Child("GrantedWindow", granted);
+		grantedView.SetActive(false);
+		SetSerialized(grantedWindow, "Window", grantedView);
+		SetSerialized(grantedWindow, "GroupPositions", new Vector3[] { new Vector3(-200f, 0f, 0f), new Vector3(-100f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(100f, 0f, 0f), new Vector3(200f, 0f, 0f) });
+		SetSerialized(grantedWindow, "_MessageLabel", Label("GrantedMessage", grantedView, ""));
+		foreach (string group in new string[] { "Credits", "Keys", "Eggs", "Powerups", "Clubs" })
+		{
+			SetSerialized(grantedWindow, "_" + group + "Label", Label("Granted" + group, Child(group + "Group", grantedView), ""));
+		}
+		SetSerialized(grantedWindow, "_VipNotification", Label("GrantedVip", grantedView, "VIP bonus included!").gameObject);
+		SetSerialized(grantedWindow, "_FreeEggNotification", Label("GrantedFreeEgg", grantedView, "Free egg!").gameObject);
+		UIButtonMessage collect = Child("CollectButton", grantedView).AddComponent<UIButtonMessage>();
+		collect.target = granted;
+		collect.functionName = "CollectButtonPressed";
+
+		GameObject purchases = new GameObject("SpecialPurchaseManager");
+		purchases.SetActive(false);
+		purchases.AddComponent<SpecialPurchaseManager>();
+		GameObject failed = Window("PurchaseFailedWindow", purchases);
+		Label("PurchaseFailedMessage", failed, "The purchase did not go through.");
+		SetSerialized(purchases.AddComponent<GeneralPurchaseFailedHandler>(), "_purchaseFailedWindow", failed);
+		purchases.AddComponent<RemoveAdsPurchasedHandler>();
+		purchases.SetActive(true);
+
+		new GameObject("StoreButton").AddComponent<ButtonOpenStore>().category = Consumable.credits;
+	}
+
+	static ItemDisplay ItemDisplay(string name, GameObject parent)
+	{
+		ItemDisplay display = Child(name, parent).AddComponent<ItemDisplay>();
+		display.icon = Child("Icon", display.gameObject).AddComponent<UISprite>();
+		display.valueLabel = Label("Amount", display.gameObject, "");
+		return display;
 	}
 
 	/// <summary>

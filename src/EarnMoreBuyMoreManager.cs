@@ -25,7 +25,7 @@ public class EarnMoreBuyMoreManager : OnDataReadySubscriber {
     {
         NotificationCenter.DefaultCenter.AddObserver(this, "OnPurchaseCompleted");
         NotificationCenter.DefaultCenter.AddObserver(this, "OnDataReady");
-        NotificationCenter.DefaultCenter.AddObserver(this, "OnServerUpdate");
+        NotificationCenter.DefaultCenter.AddObserver(this, VPokerApp.EVENT_DATA_UPDATED);
         NotificationCenter.DefaultCenter.AddObserver(this, "OnLevelUp");
     }
 
@@ -39,7 +39,7 @@ public class EarnMoreBuyMoreManager : OnDataReadySubscriber {
         Check();
     }
 
-    private void OnServerUpdate()
+    private void OnDataServerUpdate()
     {
         Check();
     }

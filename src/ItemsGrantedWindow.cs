@@ -199,12 +199,12 @@ using UnityEngine;
 		
 		static public void Show(int creditsAmt, int keysAmt, int eggsAmt, int powerupsAmt, bool vipApplied, bool freeEgg)
 		{
-			Instance.DoShow(creditsAmt, keysAmt, eggsAmt, powerupsAmt, false, freeEgg);
+			Instance.DoShow(creditsAmt, keysAmt, eggsAmt, powerupsAmt, vipApplied, freeEgg);
 		}
 		
 		static public void Show(string message, int creditsAmt, int keysAmt, int eggsAmt, int powerupsAmt, bool vipApplied, bool freeEgg)
 		{
-			Instance.DoShow(message, creditsAmt, keysAmt, eggsAmt, powerupsAmt, false, freeEgg);
+			Instance.DoShow(message, creditsAmt, keysAmt, eggsAmt, powerupsAmt, vipApplied, freeEgg);
 		}
 		
 		static public void Show(string message, int creditsAmt, int keysAmt, int eggsAmt, int powerupsAmt)

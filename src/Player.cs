@@ -18,6 +18,7 @@ public class Player
 	private const string TOTAL_PURCHASE_KEY = "player_total_purchase";
 	private const string LAST_PURCHASE_KEY = "player_last_purchase";
 	private const string VIP_POINTS_KEY = "player_vip_points";
+	private const string MAX_ITEM_KEY = "player_max_item_purchased";
 	private const string LAST_DAILY_CREDITS_KEY = "player_last_daily_credits";
 	private const string NETWORK_PROMO_KEY = "player_network_promo";
 	private const string PLAYER_STATS_KEY = "player_stats";
@@ -31,6 +32,12 @@ public class Player
 	public float TotalPurchase;
 	public int VipPonts;
 	private float _lastPurchasePrice;
+
+	/// <summary>
+	/// 2 once the player bought remove-ads.
+	/// </summary>
+	public int no_ads;
+	public string MaxItemPurchased = string.Empty;
 
 	/// <summary>
 	/// When the periodic bonus was last collected; never, for a new player.
@@ -57,6 +64,8 @@ public class Player
 			TotalPurchase = PlayerPrefs.GetFloat(TOTAL_PURCHASE_KEY, 0f);
 			_lastPurchasePrice = PlayerPrefs.GetFloat(LAST_PURCHASE_KEY, 0f);
 			VipPonts = PlayerPrefs.GetInt(VIP_POINTS_KEY, 0);
+			no_ads = PlayerPrefs.GetInt("player_no_ads", 0);
+			MaxItemPurchased = PlayerPrefs.GetString(MAX_ITEM_KEY, string.Empty);
 			last_daily_credits = new DateTime(long.Parse(PlayerPrefs.GetString(LAST_DAILY_CREDITS_KEY, JsonDictionary.UnixTimeZero.Ticks.ToString())), DateTimeKind.Utc);
 			foreach (DictionaryEntry promo in (IDictionary)Json.Deserialize(PlayerPrefs.GetString(NETWORK_PROMO_KEY, "{}")))
 			{
@@ -93,6 +102,7 @@ public class Player
 	public float LastPurchasePrice
 	{
 		get { return _lastPurchasePrice; }
+		set { _lastPurchasePrice = value; }
 	}
 
 	/// <summary>
@@ -124,6 +134,7 @@ public class Player
 		PlayerPrefs.SetFloat(TOTAL_PURCHASE_KEY, TotalPurchase);
 		PlayerPrefs.SetFloat(LAST_PURCHASE_KEY, _lastPurchasePrice);
 		PlayerPrefs.SetInt(VIP_POINTS_KEY, VipPonts);
+		PlayerPrefs.SetString(MAX_ITEM_KEY, MaxItemPurchased);
 		PlayerPrefs.SetString(LAST_DAILY_CREDITS_KEY, last_daily_credits.Ticks.ToString());
 		PlayerPrefs.SetString(NETWORK_PROMO_KEY, Json.Serialize(_networkPromo));
 		PlayerPrefs.SetString(PLAYER_STATS_KEY, Json.Serialize(_playerStats));

@@ -54,9 +54,30 @@ public class StoreController : MonoBehaviour
 		return purchases.GetRange(0, Math.Min(count, purchases.Count));
 	}
 
+	/// <summary>
+	/// The first package of the type (a bundle) meant for players whose purchases reach the price,
+	/// by its highest_purchase; the last one when the price is above them all.
+	/// </summary>
 	public static PurchaseModel GetTargetPackageToPrice(Consumable type, float price)
 	{
-		throw new NotImplementedException("Store, purchases, VIP and items granted: the store window, billing that answers unpaid, special purchases, remove ads, restore, the limited-time offer and timed sales");
+		List<PurchaseModel> purchases = GetPurchases(type);
+		List<JsonDictionary> packages = PackagesManager.GetPackagesByType(type.ToString());
+		for (int i = 0; i < purchases.Count; i++)
+		{
+			if (packages[i].getFloat("highest_purchase", 0f) >= price)
+			{
+				return purchases[i];
+			}
+		}
+		return purchases.Count > 0 ? purchases[purchases.Count - 1] : null;
+	}
+
+	/// <summary>
+	/// The packages an upsell shows: the count nearest to the player's last purchase.
+	/// </summary>
+	public static List<PurchaseModel> GetDisplayPurchases(Consumable type, int count, PackagePreference preference)
+	{
+		return GetNearestPackagesToPrice(type, App.Player.LastPurchasePrice, count);
 	}
 
 	/// <summary>
@@ -66,6 +87,78 @@ public class StoreController : MonoBehaviour
 	{
 		StoreViewUI store = StoreViewUI.GetInstance();
 		store.currentTab = category;
+		store.RefreshTabs();
 		ConnectionlessPopupManager.EnableWindow<StoreViewUI>();
+	}
+
+	/// <summary>
+	/// A message to the player, in the prompt window.
+	/// </summary>
+	public void ShowNotification(string messageKey, PromptType type)
+	{
+		ConnectionlessPopupManager.GetWindow<ErrorPopup>().ShowErrorPopup(string.Empty, Localization.Localize(messageKey));
+	}
+
+	/// <summary>
+	/// A free package is granted here, with no purchase.
+	/// </summary>
+	public void RedeemFreePackage(PurchaseModel package)
+	{
+		Grant(package);
+		App.Player.SaveState();
+		NotificationCenter.DefaultCenter.PostNotification(this, "UpdatePlayerStats");
+	}
+
+	/// <summary>
+	/// Billing reports the product bought. A special product goes to its handler; a pack of the
+	/// catalogue gets its VIP bonus and timed sale, counts to the player's purchases and is shown
+	/// in the items-granted window, whose collect button grants its credits and keys.
+	/// </summary>
+	public void PurchaseSucceeded(string productId)
+	{
+		JsonDictionary package = PackagesManager.GetPackageById(productId);
+		PurchaseModel purchase = null;
+		if (package != null)
+		{
+			foreach (Consumable type in new Consumable[] { Consumable.credits, Consumable.keys, Consumable.eggs, Consumable.bundles })
+			{
+				foreach (PurchaseModel candidate in GetPurchases(type))
+				{
+					purchase = candidate.Id == productId ? candidate : purchase;
+				}
+			}
+		}
+		if (purchase == null)
+		{
+			PurchaseModel special = new PurchaseModel();
+			special.Id = productId;
+			SpecialPurchaseManager.Instance.HandlePurchased(special);
+		}
+		else
+		{
+			VipHandler.Instance.ProcessPurchase(ref purchase);
+			MonoSingletonSelfGenerating<TimedSalesHandler>.Instance.ProcessPurchase(ref purchase);
+			for (int i = 0; i < purchase.Eggs; i++)
+			{
+				App.Player.Properties.AddEgg();
+			}
+			App.Player.TotalPurchase += purchase.SalePrice;
+			App.Player.LastPurchasePrice = purchase.SalePrice;
+			App.Player.MaxItemPurchased = purchase.Id;
+			App.Player.SaveState();
+			ItemsGrantedWindow.Show((int)purchase.Credits, purchase.Keys, purchase.Eggs, purchase.Powerups, purchase.VipApplied, false);
+		}
+		NotificationCenter.DefaultCenter.PostNotification(this, "OnPurchaseCompleted");
+		NotificationCenter.DefaultCenter.PostNotification(this, "UpdatePlayerStats");
+	}
+
+	private static void Grant(PurchaseModel package)
+	{
+		App.Player.AddCredits(package.Credits);
+		App.Player.Properties.keys += package.Keys;
+		for (int i = 0; i < package.Eggs; i++)
+		{
+			App.Player.Properties.AddEgg();
+		}
 	}
 }

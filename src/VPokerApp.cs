@@ -227,6 +227,7 @@ public class VPokerApp : App
 
 		// The sender is null here, while startApp passes this.
 		NotificationCenter.DefaultCenter.PostNotification(null, EVENT_DATA_READY);
+		NotificationCenter.DefaultCenter.PostNotification(null, EVENT_DATA_UPDATED);
 
         if (App.objectContainer.GetComponent<VPokerApp>().game == GameNames.VideoPoker)
         {

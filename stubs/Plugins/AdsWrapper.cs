@@ -1,4 +1,5 @@
-// Stand-in for the ads SDK wrapper: ads show nothing; interstitial requests are counted.
+// Stand-in for the ads SDK wrapper: ads show nothing; interstitial requests are counted and
+// video requests end at once.
 public class AdsWrapper
 {
 	public static int interstitialRequests;
@@ -7,6 +8,18 @@ public class AdsWrapper
 	public static bool IsPurchaser()
 	{
 		return App.Player.TotalPurchase > 0;
+	}
+
+	/// <summary>Interstitials run until the player buys remove-ads.</summary>
+	public static bool InterstitialAdsEnabled()
+	{
+		return App.Player.no_ads < 2;
+	}
+
+	/// <summary>A rewarded video is always at hand; it ends as soon as it starts.</summary>
+	public static bool VideoRewardsAvailable()
+	{
+		return true;
 	}
 
 	public static void ShowInterstitial(InterstitialContext context)

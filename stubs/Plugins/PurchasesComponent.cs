@@ -20,5 +20,19 @@ namespace pririto.plugins
 				SpecialPurchaseManager.Instance.ErrorInPurchase("purchase cancelled: " + productId);
 			}
 		}
+
+		/// <summary>There is no store account here, so nothing is found to restore.</summary>
+		public void RestorePreviousPurchases()
+		{
+			UnityEngine.Debug.Log("Billing: no purchases to restore");
+		}
+
+		/// <summary>
+		/// For tests only: the store reports the product bought, as billing would after payment.
+		/// </summary>
+		public void CompletePurchaseForTest(string productId)
+		{
+			StoreController.GetInstance().PurchaseSucceeded(productId);
+		}
 	}
 }

@@ -54,6 +54,7 @@ public class CollectionTests : GameTest
 		File.WriteAllText(Path.Combine(dataPath, "s1v0.png"), "image s1");
 		StartApp(VPokerApp.GameNames.VideoPoker);
 		Program.BuildWindows();
+		Program.BuildStore();
 		Host.Step(Host.FrameSeconds);
 		foreach (int scrap in scraps)
 		{

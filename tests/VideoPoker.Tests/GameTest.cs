@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("IMAGE_CDN_PATH", Path.Combine(dataPath, "cdn"));
 		Host.Reset();
 		Economy.initialized = false;
+		ProgressiveJackpot.jackpotMultiplier = 1.0M;
 		Console.SetError(log);
 	}
 

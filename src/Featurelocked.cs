@@ -1,0 +1,7 @@
+/// <summary>
+/// Names of features that the FeatureLocker unlocks.
+/// </summary>
+public static class Featurelocked
+{
+	public const string ADS = "ADS";
+}
