@@ -40,6 +40,11 @@ public class Player
 	public string MaxItemPurchased = string.Empty;
 
 	/// <summary>
+	/// The id the server gave the player for support requests.
+	/// </summary>
+	public string support = string.Empty;
+
+	/// <summary>
 	/// When the periodic bonus was last collected; never, for a new player.
 	/// </summary>
 	public DateTime last_daily_credits = JsonDictionary.UnixTimeZero;
@@ -66,6 +71,7 @@ public class Player
 			VipPonts = PlayerPrefs.GetInt(VIP_POINTS_KEY, 0);
 			no_ads = PlayerPrefs.GetInt("player_no_ads", 0);
 			MaxItemPurchased = PlayerPrefs.GetString(MAX_ITEM_KEY, string.Empty);
+			support = PlayerPrefs.GetString("player_support", string.Empty);
 			last_daily_credits = new DateTime(long.Parse(PlayerPrefs.GetString(LAST_DAILY_CREDITS_KEY, JsonDictionary.UnixTimeZero.Ticks.ToString())), DateTimeKind.Utc);
 			foreach (DictionaryEntry promo in (IDictionary)Json.Deserialize(PlayerPrefs.GetString(NETWORK_PROMO_KEY, "{}")))
 			{
@@ -135,6 +141,7 @@ public class Player
 		PlayerPrefs.SetFloat(LAST_PURCHASE_KEY, _lastPurchasePrice);
 		PlayerPrefs.SetInt(VIP_POINTS_KEY, VipPonts);
 		PlayerPrefs.SetString(MAX_ITEM_KEY, MaxItemPurchased);
+		PlayerPrefs.SetString("player_support", support);
 		PlayerPrefs.SetString(LAST_DAILY_CREDITS_KEY, last_daily_credits.Ticks.ToString());
 		PlayerPrefs.SetString(NETWORK_PROMO_KEY, Json.Serialize(_networkPromo));
 		PlayerPrefs.SetString(PLAYER_STATS_KEY, Json.Serialize(_playerStats));
@@ -161,6 +168,10 @@ public class Player
 	/// </summary>
 	public void UpdateFromServer(IDictionary diff)
 	{
+		if (diff.Contains("support"))
+		{
+			support = diff["support"].ToString();
+		}
 		properties.Update(diff);
 		properties.UpdateData(diff);
 	}

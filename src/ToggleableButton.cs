@@ -52,7 +52,7 @@ public class ToggleableButton : MonoBehaviour
 
                 // The all-notifications button only changes its own look, without notifying
                 // followers or targets, so the per-type buttons are left as they are.
-                if (notifier.PushType == PUSH_TYPES.PUSH_TYPES_ALL)
+                if (notifier.PushType == NotificationType.All)
                 {
                     // Special Case.
                     isOn = LocalNotificationsPlugin.AllOn();

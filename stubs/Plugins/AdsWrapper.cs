@@ -22,6 +22,15 @@ public class AdsWrapper
 		return true;
 	}
 
+	public static int videoRequests;
+
+	/// <summary>The video ends as soon as it starts.</summary>
+	public static void ShowVideoRewards()
+	{
+		videoRequests++;
+		UnityEngine.Debug.Log("Video reward requested");
+	}
+
 	public static void ShowInterstitial(InterstitialContext context)
 	{
 		interstitialRequests++;
