@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Does the Unity player's part: builds the scene's objects, runs the frame loop and turns each
-/// input line into a tap on the object it names (an empty line just lets a second pass). After
+/// input line into a tap on the object it names, or a press of the GUI button with that caption
+/// when no object has the name (an empty line just lets a second pass). After
 /// each line it prints the active labels whose text changed. End of input quits the game, as
 /// closing the player would; the game may quit by itself.
 /// </summary>
@@ -22,9 +23,10 @@ public static class Program
 			GameController.gameMode = GameController.GameMode.DEUCES_WILD;
 		}
 		BuildScene();
-		BuildTable();
+		GameController game = BuildTable();
 		BuildHud();
 		BuildStore();
+		BuildDebugTools(game);
 		Host.Step(1f);
 		PrintChangedLabels();
 		string line;
@@ -36,7 +38,7 @@ public static class Program
 				GameObject target = GameObject.Find(line);
 				if (target == null)
 				{
-					Console.WriteLine("no active object named " + line);
+					Host.PressButton(line);
 				}
 				else
 				{
@@ -243,6 +245,93 @@ public static class Program
 		new GameObject("StoreButton").AddComponent<ButtonOpenStore>().category = Consumable.credits;
 	}
 
+	/// <summary>
+	/// The QA tools, which show only on a company device: the debug GUI behind its trigger, the
+	/// error log, the window-queue view, and the scripted panel with the prefabs it builds from.
+	/// </summary>
+	public static void BuildDebugTools(GameController game)
+	{
+		GameObject trigger = new GameObject("DebugTrigger");
+		trigger.SetActive(false);
+		DebugGameTriggerBox box = trigger.AddComponent<DebugGameTriggerBox>();
+		box.debugObject = Child("DebugGame", trigger);
+		DebugGame debug = box.debugObject.AddComponent<DebugGame>();
+		debug.guiSkin = new GUISkin();
+		debug.gCon = game;
+		debug.togglables = new GameObject[0];
+		box.FPSPanel = Child("FPSPanel", trigger);
+		box.MemoryPanel = Child("MemoryPanel", trigger);
+		trigger.SetActive(true);
+
+		new GameObject("ErrorLog").AddComponent<ErrorUI>().guiSkin = new GUISkin();
+
+		BuildScriptedPanelPrefabs();
+		new GameObject("ScriptedDebugPanelInstantiator").AddComponent<ScriptedDebugPanelInstantiator>();
+	}
+
+	/// <summary>
+	/// The prefabs the scripted QA panel loads: the panel and the parts it builds its sections of.
+	/// </summary>
+	public static void BuildScriptedPanelPrefabs()
+	{
+		const string folder = "Prefabs/DebugTweakPanel/scripted/prefabs/";
+		GameObject button = Prefab("DebugButton");
+		Label("Label", button, "");
+		GameObject background = Child("Background", button);
+		background.AddComponent<UISprite>();
+		background.AddComponent<BoxCollider>();
+		Host.AddPrefab(folder + "DebugButton", button);
+
+		GameObject label = Prefab("ScriptedLabel_Default");
+		label.AddComponent<UILabel>();
+		label.AddComponent<ScriptedLabel>();
+		Host.AddPrefab(folder + "ScriptedLabel_Default", label);
+
+		GameObject checkbox = Prefab("ScriptedCheckbox");
+		checkbox.AddComponent<ScriptedCheckbox>();
+		Host.AddPrefab(folder + "ScriptedCheckbox", checkbox);
+
+		GameObject sprite = Prefab("ScriptedSprite_Common_UI");
+		sprite.AddComponent<ScriptedSprite>();
+		Host.AddPrefab(folder + "ScriptedSprite_Common_UI", sprite);
+
+		GameObject section = Prefab("ScriptedCollapsibleSection");
+		ScriptedCollapsibleSection collapsible = section.AddComponent<ScriptedCollapsibleSection>();
+		collapsible.SectionLabel = Label("SectionLabel", section, "");
+		GameObject banner = Child("Banner", section);
+		SetSerialized(collapsible, "spritesToColor", new UISprite[] { banner.AddComponent<UISprite>() });
+		GameObject contents = Child("Contents", section);
+		collapsible.CollapsableSection.contentsTable = contents.AddComponent<UITable>();
+		SetSerialized(collapsible, "uiParent", contents.transform);
+		Host.AddPrefab(folder + "ScriptedCollapsibleSection", section);
+
+		GameObject hud = Prefab("ScriptedFloatingHUD");
+		ScriptedFloatingHud floating = hud.AddComponent<ScriptedFloatingHud>();
+		floating.windowTitle = Label("Title", hud, "");
+		floating.label = Label("Info", hud, "");
+		floating.table = hud.AddComponent<UITable>();
+		Host.AddPrefab(folder + "ScriptedFloatingHUD", hud);
+
+		GameObject panel = Prefab("ScriptedDebugPanel");
+		GameObject content = Child("Content", panel);
+		ScriptedDebugPanel root = panel.AddComponent<ScriptedDebugPanel>();
+		root.content = content.AddComponent<ScriptedDebugPanelContent>();
+		content.AddComponent<DateTimeCheat>();
+		foreach (string part in new string[] { "levelSelector", "languageSelector", "OtherDebugsParent" })
+		{
+			SetSerialized(root.content, part, Child(part, content).transform);
+		}
+		root.content.levelCamera = Child("levelCamera", content).AddComponent<Camera>();
+		Host.AddPrefab("Prefabs/DebugTweakPanel/Scripted/ScriptedDebugPanel", panel);
+	}
+
+	static GameObject Prefab(string name)
+	{
+		GameObject prefab = new GameObject(name);
+		prefab.SetActive(false);
+		return prefab;
+	}
+
 	static ItemDisplay ItemDisplay(string name, GameObject parent)
 	{
 		ItemDisplay display = Child(name, parent).AddComponent<ItemDisplay>();
@@ -286,7 +375,12 @@ public static class Program
 	/// </summary>
 	static void SetSerialized(object target, string field, object value)
 	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
+		System.Reflection.FieldInfo found = null;
+		for (Type type = target.GetType(); found == null; type = type.BaseType)
+		{
+			found = type.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+		}
+		found.SetValue(target, value);
 	}
 
 	static GameObject Child(string name, GameObject parent)

@@ -1,12 +1,25 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
-/// The company's own devices, on which the QA tools show.
+/// The company's own devices, on which the QA tools show: the config's companyDevices list, plus
+/// the ids in the COMPANY_DEVICE_IDS setting (comma separated).
 /// </summary>
 public class AllowedDevices
 {
 	public static bool CompanyDevice()
 	{
-		throw new NotImplementedException("QA tools and analytics: the debug GUI, the scripted debug panel, the info panel, the window-queue view, the error log, button and property logging");
+		List<string> devices = new List<string>();
+		foreach (object id in App.Config.List("companyDevices"))
+		{
+			devices.Add(id.ToString());
+		}
+		string setting = Environment.GetEnvironmentVariable("COMPANY_DEVICE_IDS");
+		if (!string.IsNullOrEmpty(setting))
+		{
+			devices.AddRange(setting.Split(','));
+		}
+		return devices.Contains(DeviceIdPlugin.GetDeviceId());
 	}
 }

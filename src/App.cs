@@ -118,6 +118,8 @@ public abstract class App : MonoBehaviour
 			components.Add((AppComponent)Activator.CreateInstance(type, GameComponentArguments));
 		}
 
+		UIButtonLogManager.Init(tracker);
+		PropertyLogManager.Init(tracker);
 		initCustomBackend();
 	}
 

@@ -505,7 +505,7 @@ public class DebugGame : MonoBehaviour
             "\n AdsWrapper.InterstitialAdsEnabled(): " + AdsWrapper.InterstitialAdsEnabled() +
             " ... " +
             "\n ~~~~~ AdsWrapper.IsPurchaser(): " + AdsWrapper.IsPurchaser() +
-            "\n ~~~~~ Purchased Remove Ads: " + (PlayerPrefs.GetInt("player_no_ads", 3) > 1) +
+            "\n ~~~~~ Purchased Remove Ads: " + (PlayerPrefs.GetInt("player_no_ads", 0) > 1) +
             "\n" +
             ""
             );

@@ -6,6 +6,11 @@ using System;
 public class PlayerScore : MonoSingletonSelfGenerating<PlayerScore>
 {
 	/// <summary>
+	/// The QA switch for faster experience.
+	/// </summary>
+	public bool forceFastExp = false;
+
+	/// <summary>
 	/// The share of the balance, held between min and max, in whole credits.
 	/// </summary>
 	public decimal GetBetFromPercentage(decimal percentage, decimal min, decimal max)

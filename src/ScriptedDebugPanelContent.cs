@@ -103,7 +103,6 @@ public class ScriptedDebugPanelContent : ScriptedUI
 		// Registered here and removed in OnDestroy, so the notification center never keeps a
 		// destroyed panel.
 		NotificationCenter.DefaultCenter.AddObserver(this, "UpdatePlayerStats");
-		UpdatePlayerStats();
 	}
 	           
 	private void OnDestroy(){
@@ -562,6 +561,8 @@ public class ScriptedDebugPanelContent : ScriptedUI
 				UIEventListener.Get(button_ForceApplovin).onClick += ForceApplovinAdsToShow;
 		}
 
+		// The player labels exist only now, so they are filled here rather than in Awake.
+		UpdatePlayerStats();
 	}
 
 	public void ShowLevelSelector(GameObject sender)
@@ -746,10 +747,7 @@ public class ScriptedDebugPanelContent : ScriptedUI
 	
 	private void AddEggButtonClicked(GameObject sender)
 	{
-		if(App.Player.Properties.keys > 0)
-			App.Player.Properties.keys *= 2;
-		else
-			App.Player.Properties.keys = 100;
+		App.Player.Properties.AddEgg();
 		App.Player.Properties.Save();
 		NotificationCenter.DefaultCenter.PostNotification(this, "UpdatePlayerStats");
 	}

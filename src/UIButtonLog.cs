@@ -7,9 +7,13 @@ public class UIButtonLog : UIButton {
 	}
 
 	/// <summary>
-	/// The empty override suppresses UIButton press handling for this button.
+	/// A press is tracked through the log manager.
 	/// </summary>
 	public override void OnPress(bool isPressed)
 	{
+		if (isPressed)
+		{
+			UIButtonLogManager.TrackPress(this);
+		}
 	}
 }

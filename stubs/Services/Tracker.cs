@@ -5,6 +5,16 @@ public class Tracker
 {
 	public readonly List<string> tracked = new List<string>();
 
+	public void AddEvent(string eventName, System.Collections.Hashtable data = null)
+	{
+		tracked.Add(eventName);
+	}
+
+	public void track(string eventName, Dictionary<string, object> data)
+	{
+		tracked.Add(eventName + " " + MiniJSON.Json.Serialize(data));
+	}
+
 	public void track(string eventName)
 	{
 		tracked.Add(eventName);

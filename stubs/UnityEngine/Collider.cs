@@ -6,4 +6,9 @@ namespace UnityEngine
     {
         public bool enabled = true;
     }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 size { get; set; }
+    }
 }

@@ -67,8 +67,44 @@ namespace UnityEngine
                     b.Call("LateUpdate", null, false);
                 }
             }
+            GUILayout.drawn.Clear();
+            foreach (MonoBehaviour b in Behaviours())
+            {
+                if (b.Running && b.started)
+                {
+                    b.Call("OnGUI", null, false);
+                }
+            }
+            GUILayout.pressed = null;
             ResumeCoroutines(true);
             FlushDestroyed();
+        }
+
+        /// <summary>
+        /// Makes a tree built by the host a prefab asset loaded from the path: it leaves the scene
+        /// (nothing runs on it) and counts as active, so its instances start active, as Unity's
+        /// prefabs do. Build it inactive, so that nothing woke on it.
+        /// </summary>
+        public static void AddPrefab(string path, GameObject prefab)
+        {
+            foreach (Transform t in prefab.GetComponentsInChildren<Transform>(true))
+            {
+                Objects.Remove(t.gameObject);
+            }
+            prefab.activeSelfValue = true;
+            Resources.prefabs[path] = prefab;
+        }
+
+        /// <summary>Presses the GUI button or toggle with this caption on the next GUI pass.</summary>
+        public static void PressButton(string caption)
+        {
+            GUILayout.pressed = caption;
+        }
+
+        /// <summary>The captions, labels and boxes the GUI drew on the last frame.</summary>
+        public static List<string> GuiCaptions
+        {
+            get { return new List<string>(GUILayout.drawn); }
         }
 
         static List<MonoBehaviour> Behaviours()
@@ -105,9 +141,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A tap on an object: NGUI sends it OnClick.</summary>
+        /// <summary>A tap on an object: NGUI sends it OnPress(true), OnPress(false), then OnClick.</summary>
         public static void Click(GameObject target)
         {
+            target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
 
@@ -334,6 +372,8 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             QuitRequested = false;
+            GUILayout.pressed = null;
+            GUILayout.drawn.Clear();
             Time.Reset();
             SetScreen(1280, 720, 320f);
             Application.loadedLevelName = "GameLobby";

@@ -10,6 +10,7 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+        internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
         static readonly string[] textExtensions = { ".txt", ".json", ".bytes" };
 
         public static Object Load(string path)
@@ -62,6 +63,11 @@ namespace UnityEngine
 
         static Object Find(string path, Type type)
         {
+            GameObject prefab;
+            if (prefabs.TryGetValue(path, out prefab) && type.IsAssignableFrom(typeof(GameObject)))
+            {
+                return prefab;
+            }
             string root = Path.Combine(AppContext.BaseDirectory, "Resources");
             foreach (string extension in textExtensions)
             {
@@ -148,6 +154,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             loaded.Clear();
+            prefabs.Clear();
         }
     }
 

@@ -54,7 +54,7 @@ public abstract class GameTest : IDisposable
 		File.WriteAllText(Path.Combine(dataPath, "server.json"), json);
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		Console.SetError(error);
 		Host.Reset();

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A QA panel that shows the window queue.
+/// </summary>
+public class DebugQueuedWindows : MonoBehaviour
+{
+}
