@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 		Host.Reset();
 		Economy.initialized = false;
 		ProgressiveJackpot.jackpotMultiplier = 1.0M;
+		GameController.gameMode = GameController.GameMode.JACKS_OR_BETTER;
 		Console.SetError(log);
 	}
 
