@@ -12,7 +12,7 @@ public class ActivateAfterDataIsLoaded : MonoBehaviour
 	/// <summary>
 	/// Activates every listed object through NGUITools; an empty array does nothing.
 	/// </summary>
-	private void OnPlayerDataLoaded(Notification notification)
+	private void OnDataReady(Notification notification)
 	{
 		for(int i=0;i<enableGameObject.Length;i++)
 		{

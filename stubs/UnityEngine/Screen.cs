@@ -28,6 +28,8 @@ namespace UnityEngine
 
         public static ScreenOrientation orientation { get; set; }
 
+        public static bool fullScreen { get; set; }
+
         public static bool autorotateToPortrait { get; set; }
 
         public static bool autorotateToPortraitUpsideDown { get; set; }
