@@ -114,11 +114,6 @@ public class BonusTests : GameTest
 		Assert.Equal("INSTALLED", App.Player.networkPromo["com.studio.bingo"]);
 	}
 
-	static void SetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
-	}
-
 	/// <summary>
 	/// A calendar row as the calendar's prefab holds it.
 	/// </summary>

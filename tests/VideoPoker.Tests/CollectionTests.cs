@@ -21,11 +21,6 @@ public class CollectionTests : GameTest
 		return Child(name, parent).AddComponent<UILabel>();
 	}
 
-	static void SetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
-	}
-
 	static Scrap NewScrap(string name, GameObject parent, bool chestPiece)
 	{
 		Scrap scrap = Child(name, parent).AddComponent<Scrap>();

@@ -50,6 +50,11 @@ public abstract class GameTest : IDisposable
 		return StartApp(game);
 	}
 
+	protected static void SetField(object target, string field, object value)
+	{
+		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
+	}
+
 	protected void WriteServerData(string json)
 	{
 		File.WriteAllText(Path.Combine(dataPath, "server.json"), json);

@@ -16,11 +16,6 @@ public class StoreTests : GameTest
 		Host.Step(Host.FrameSeconds);
 	}
 
-	static void SetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
-	}
-
 	StoreItemButton[] Tiles()
 	{
 		return store.itemGrid.GetComponentsInChildren<StoreItemButton>();

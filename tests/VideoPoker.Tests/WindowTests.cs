@@ -23,11 +23,6 @@ public class WindowTests : GameTest
 		return window;
 	}
 
-	static void SetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-	}
-
 	[Fact]
 	public void QueueShowsOneWindowAtATimeLowestPriorityFirst()
 	{
