@@ -23,11 +23,15 @@ public class BoxColliderSetSizeToTransform : MonoBehaviour
 		{
 			enabled = false;
 		}
+		else if (runOnce)
+		{
+			Resize ();
+		}
 	}
 
 	void Update ()
 	{
-		// With runOnce set, Resize is never called, because Start does not call it.
+		// With runOnce set, Start has resized it once.
 		if (!runOnce)
 		{
 			Resize ();

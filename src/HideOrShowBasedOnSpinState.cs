@@ -48,12 +48,12 @@ public class HideOrShowBasedOnSpinState : MonoBehaviour
 		NotificationCenter.DefaultCenter.AddObserver(this, "OnSpinEnded");
 		// The starting alpha is read once. If the target has both a widget and a panel, the
 		// panel's value wins because it is read last.
-		UIWidget uIWidget = this.whoToHide.gameObject.GetComponent(typeof(UIWidget)) as UIWidget;
+		UIWidget uIWidget = this.widget = this.whoToHide.gameObject.GetComponent(typeof(UIWidget)) as UIWidget;
 		if (uIWidget)
 		{
 			this.originalAlpha = uIWidget.alpha;
 		}
-		UIPanel component = this.whoToHide.gameObject.GetComponent<UIPanel>();
+		UIPanel component = this.panel = this.whoToHide.gameObject.GetComponent<UIPanel>();
 		if (component)
 		{
 			this.originalAlpha = component.alpha;

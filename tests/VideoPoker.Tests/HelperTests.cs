@@ -161,11 +161,16 @@ public class HelperTests : GameTest
 		frozen.transform.localPosition = new Vector3(4, 6, 0);
 		grandparent.transform.Rotate(0, 0, 90);
 		FreezeRotation upright = NGUITools.AddChild(grandparent).AddComponent<FreezeRotation>();
-		BoxColliderSetSizeToTransform sized = Inactive<BoxColliderSetSizeToTransform>("sized");
-		BoxCollider box = sized.gameObject.AddComponent<BoxCollider>();
-		SetField(sized, "transformToMatch", grandparent.transform);
+		BoxCollider[] boxes = new BoxCollider[2];
+		for (int i = 0; i < boxes.Length; i++)
+		{
+			BoxColliderSetSizeToTransform sized = Inactive<BoxColliderSetSizeToTransform>("sized");
+			boxes[i] = sized.gameObject.AddComponent<BoxCollider>();
+			SetField(sized, "transformToMatch", grandparent.transform);
+			SetField(sized, "runOnce", i == 1);
+			sized.gameObject.SetActive(true);
+		}
 		grandparent.transform.localScale = new Vector3(3, 4, 1);
-		sized.gameObject.SetActive(true);
 		UISlider slider = new GameObject("slider").AddComponent<UISlider>();
 		SliderSpriteLimits limits = slider.gameObject.AddComponent<SliderSpriteLimits>();
 		limits.sprite = new GameObject("bar").AddComponent<UISprite>();
@@ -176,7 +181,11 @@ public class HelperTests : GameTest
 		Host.Step(Host.FrameSeconds);
 		Assert.Equal(new Vector3(4, 0, 0), frozen.transform.localPosition);
 		Assert.Equal(0f, upright.transform.rotation.eulerAngles.z % 360f, 3);
-		Assert.Equal(new Vector3(3, 4, 1), box.size);
+		Assert.Equal(new Vector3(3, 4, 1), boxes[0].size);
+		grandparent.transform.localScale = Vector3.one;
+		Host.Step(Host.FrameSeconds);
+		Assert.Equal(Vector3.one, boxes[0].size);
+		Assert.Equal(new Vector3(3, 4, 1), boxes[1].size);
 	}
 
 	[Fact]
@@ -255,6 +264,8 @@ public class HelperTests : GameTest
 		HideOrShowBasedOnSpinState hidden = new GameObject("hidden while spinning").AddComponent<HideOrShowBasedOnSpinState>();
 		hidden.whenSpinning = HideOrShowBasedOnSpinState.ShowOrHide.Hide;
 		hidden.hideType = HideOrShowBasedOnSpinState.HideType.HideByActive;
+		HideOrShowBasedOnSpinState faded = new GameObject("faded while spinning").AddComponent<UISprite>().gameObject.AddComponent<HideOrShowBasedOnSpinState>();
+		faded.whenSpinning = HideOrShowBasedOnSpinState.ShowOrHide.Hide;
 		SetLabelToMachineVariable multiplier = Inactive<SetLabelToMachineVariable>("multiplier");
 		multiplier.gameObject.AddComponent<UILabel>();
 		multiplier.machineVariable = SetLabelToMachineVariable.MachineVariables.CreditWinningsMult;
@@ -276,6 +287,7 @@ public class HelperTests : GameTest
 		Assert.Equal(ReelsManager.SpinState.Spin, MonoSingleton<ReelsManager>.Instance.GetSpinState());
 		Assert.False(spin.GetComponent<UIButton>().isEnabled);
 		Assert.False(hidden.gameObject.activeSelf);
+		Assert.Equal(0f, faded.GetComponent<UISprite>().alpha);
 		Assert.Equal("X5", multiplier.GetComponent<UILabel>().text);
 		Host.Click(spin.gameObject);
 		Assert.True(spin.GetComponent<UIButton>().isEnabled);
