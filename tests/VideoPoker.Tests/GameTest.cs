@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataPath);
 		Environment.SetEnvironmentVariable("IMAGE_CDN_PATH", Path.Combine(dataPath, "cdn"));
 		Host.Reset();
+		UnityEngine.Random.InitState(1);
 		Economy.initialized = false;
 		ProgressiveJackpot.jackpotMultiplier = 1.0M;
 		GameController.gameMode = GameController.GameMode.JACKS_OR_BETTER;
