@@ -373,7 +373,7 @@ public static class Program
 	/// <summary>
 	/// Sets a private serialized field, as the scene's editor does.
 	/// </summary>
-	static void SetSerialized(object target, string field, object value)
+	public static void SetSerialized(object target, string field, object value)
 	{
 		System.Reflection.FieldInfo found = null;
 		for (Type type = target.GetType(); found == null; type = type.BaseType)

@@ -51,7 +51,7 @@ public class BonusTests : GameTest
 		countdownObject.SetActive(false);
 		BonusCollectCountdown countdown = countdownObject.AddComponent<BonusCollectCountdown>();
 		UILabel timer = new GameObject("timerLabel").AddComponent<UILabel>();
-		typeof(BonusCollectCountdown).GetField("timerLabel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(countdown, timer);
+		Program.SetSerialized(countdown, "timerLabel", timer);
 		countdownObject.SetActive(true);
 		Assert.StartsWith("3:59:5", timer.text);
 
@@ -78,7 +78,7 @@ public class BonusTests : GameTest
 		Assert.False(MoreGamesBonusManager.CanCollect);
 
 		MoreGamesPopup popup = ConnectionlessPopupManager.GetWindow<MoreGamesPopup>();
-		SetField(popup, "moreGamesItemPrefab", Resources.Load("prefabs/MoreGamesItem"));
+		Program.SetSerialized(popup, "moreGamesItemPrefab", Resources.Load("prefabs/MoreGamesItem"));
 		ConnectionlessPopupManager.EnableWindow<MoreGamesPopup>(128, false);
 		MoreGamesItem[] items = popup.GetComponentsInChildren<MoreGamesItem>();
 		Assert.Equal("SLOTS", items[0].gameTitle.text);
@@ -128,11 +128,11 @@ public class BonusTests : GameTest
 		background.AddComponent<UISprite>();
 		GameObject divider = new GameObject("divider");
 		divider.AddComponent<UISprite>();
-		SetField(row, "BGSpriteChange", background.AddComponent<SpriteChange>());
-		SetField(row, "DividerSpriteChange", divider.AddComponent<SpriteChange>());
-		SetField(row, "TodaySpriteNames", new string[] { "bg_today", "divider_today" });
-		SetField(row, "TomorrowSpriteNames", new string[] { "bg_tomorrow", "divider_tomorrow" });
-		SetField(row, "AlphaFlickers", new TweenAlpha[0]);
+		Program.SetSerialized(row, "BGSpriteChange", background.AddComponent<SpriteChange>());
+		Program.SetSerialized(row, "DividerSpriteChange", divider.AddComponent<SpriteChange>());
+		Program.SetSerialized(row, "TodaySpriteNames", new string[] { "bg_today", "divider_today" });
+		Program.SetSerialized(row, "TomorrowSpriteNames", new string[] { "bg_tomorrow", "divider_tomorrow" });
+		Program.SetSerialized(row, "AlphaFlickers", new TweenAlpha[0]);
 		foreach (Transform part in new Transform[] { row.details.transform, row.time.transform, row.day.transform, background.transform, divider.transform })
 		{
 			part.parent = prefab.transform;

@@ -35,7 +35,7 @@ public class CollectionTests : GameTest
 	{
 		GameObject popup = Child(name, parent);
 		popup.SetActive(false);
-		SetField(popup.AddComponent<CreditsOnClosePopup>(), "AmountLabel", Label("amount", popup));
+		Program.SetSerialized(popup.AddComponent<CreditsOnClosePopup>(), "AmountLabel", Label("amount", popup));
 		return popup;
 	}
 
@@ -62,11 +62,11 @@ public class CollectionTests : GameTest
 		book = root.AddComponent<Scrapbook>();
 		foreach (string group in new string[] { "keysGroup", "creditsGroup", "viewCompletedButton", "hideViewCompletedCredits", "hideViewCompletedKeys", "showViewCompletedCredits", "showViewCompletedKeys", "scrapbookPanel" })
 		{
-			SetField(book, group, Child(group, root));
+			Program.SetSerialized(book, group, Child(group, root));
 		}
 		foreach (string label in new string[] { "keysLabel", "creditsLabel", "daysLabel", "timestampLabel", "bgAmountLabel", "completedScrapbookLabel" })
 		{
-			SetField(book, label, Label(label, root));
+			Program.SetSerialized(book, label, Label(label, root));
 		}
 		GameObject viewer = Child("completed", root);
 		book.viewCompletedWindow = viewer.AddComponent<CompletedScrapbooks>();
@@ -262,7 +262,7 @@ public class CollectionTests : GameTest
 		table.centerOnChild = tableObject.AddComponent<UICenterOnChild>();
 		GameObject notification = Child("notification", tableObject);
 		table.EggNotification = notification.AddComponent<UIEggNotification>();
-		SetField(table.EggNotification, "numberLabel", Label("number", notification));
+		Program.SetSerialized(table.EggNotification, "numberLabel", Label("number", notification));
 		table.eggPrefab = Resources.Load("prefabs/UIEgg") as GameObject;
 		GameObject coop = Child("coop", tableObject);
 		coop.AddComponent<HideBasedOnEggs>();
@@ -271,7 +271,7 @@ public class CollectionTests : GameTest
 
 		UIEgg[] eggs = tableObject.GetComponentsInChildren<UIEgg>();
 		Assert.Equal(2, eggs.Length);
-		Assert.Equal("1", ((UILabel)typeof(UIEggNotification).GetField("numberLabel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(table.EggNotification)).text);
+		Assert.Equal("1", ((UILabel)GetField(table.EggNotification, "numberLabel")).text);
 		Assert.True(coop.activeSelf);
 
 		UIEgg ready = Array.Find(eggs, e => e.getIsCracked);

@@ -51,9 +51,9 @@ public abstract class GameTest : IDisposable
 		return StartApp(game);
 	}
 
-	protected static void SetField(object target, string field, object value)
+	protected static object GetField(object target, string field)
 	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
+		return target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(target);
 	}
 
 	protected void WriteServerData(string json)

@@ -83,16 +83,16 @@ public class HelperTests : GameTest
 		sender.sendOnEnableTo = new GameObject[] { receiver.gameObject };
 		sender.gameObject.SetActive(true);
 		GenericMessageScript message = new GameObject("message").AddComponent<GenericMessageScript>();
-		SetField(message, "eventReceiver", receiver.gameObject);
-		SetField(message, "methodName", "Take");
-		SetField(message, "argumentValue", "7");
-		SetField(message, "argumentIsInt", true);
+		Program.SetSerialized(message, "eventReceiver", receiver.gameObject);
+		Program.SetSerialized(message, "methodName", "Take");
+		Program.SetSerialized(message, "argumentValue", "7");
+		Program.SetSerialized(message, "argumentIsInt", true);
 		message.Fire();
 		Assert.Equal(new object[] { "OnEnable", "OnEnable", 7 }, receiver.received);
 
 		OnClickDispatchEvent dispatch = new GameObject("dispatch").AddComponent<OnClickDispatchEvent>();
-		SetField(dispatch, "eventName", "Opened");
-		SetField(dispatch, "local", false);
+		Program.SetSerialized(dispatch, "eventName", "Opened");
+		Program.SetSerialized(dispatch, "local", false);
 		List<string> heard = new List<string>();
 		receiver.AddGlobalEventListener("Opened", e => heard.Add(((GameObject)e.Dispatcher).name), 0);
 		Host.Click(dispatch.gameObject);
@@ -166,8 +166,8 @@ public class HelperTests : GameTest
 		{
 			BoxColliderSetSizeToTransform sized = Inactive<BoxColliderSetSizeToTransform>("sized");
 			boxes[i] = sized.gameObject.AddComponent<BoxCollider>();
-			SetField(sized, "transformToMatch", grandparent.transform);
-			SetField(sized, "runOnce", i == 1);
+			Program.SetSerialized(sized, "transformToMatch", grandparent.transform);
+			Program.SetSerialized(sized, "runOnce", i == 1);
 			sized.gameObject.SetActive(true);
 		}
 		grandparent.transform.localScale = new Vector3(3, 4, 1);
@@ -272,7 +272,7 @@ public class HelperTests : GameTest
 		multiplier.gameObject.SetActive(true);
 		ShowBasedOnCreditsMult shown = Inactive<ShowBasedOnCreditsMult>("shown");
 		GameObject root = NGUITools.AddChild(shown.gameObject);
-		SetField(shown, "root", root.transform);
+		Program.SetSerialized(shown, "root", root.transform);
 		shown.gameObject.SetActive(true);
 		WereWolfHotStreakEffect streak = new GameObject("streak").AddComponent<WereWolfHotStreakEffect>();
 		streak.warmingRoot = new GameObject("warming").transform;

@@ -157,8 +157,8 @@ public class ProgressTests : GameTest
 	{
 		GameObject prefab = Resources.Load("prefabs/LevelupPopupReward") as GameObject;
 		LevelupPopupReward reward = ((GameObject)UnityEngine.Object.Instantiate(prefab)).GetComponent<LevelupPopupReward>();
-		typeof(LevelupPopupReward).GetField("isFree", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(reward, isFree);
-		typeof(LevelupPopupReward).GetField("purchaseStuffToEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(reward, new GameObject[0]);
+		Program.SetSerialized(reward, "isFree", isFree);
+		Program.SetSerialized(reward, "purchaseStuffToEnable", new GameObject[0]);
 		reward.gameObject.SetActive(true);
 		return reward;
 	}

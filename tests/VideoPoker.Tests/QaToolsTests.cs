@@ -96,7 +96,7 @@ public class QaToolsTests : GameTest
 
 	static string LabelOf(ScriptedDebugPanelContent panel, string field)
 	{
-		return ((ScriptedLabel)typeof(ScriptedDebugPanelContent).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(panel)).Label.text;
+		return ((ScriptedLabel)GetField(panel, field)).Label.text;
 	}
 
 	[Fact]

@@ -5,11 +5,6 @@ using Xunit;
 
 public class ServicesTests : GameTest
 {
-	static object GetField(object target, string field)
-	{
-		return target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(target);
-	}
-
 	void Start()
 	{
 		StartApp(VPokerApp.GameNames.VideoPoker);
@@ -178,13 +173,13 @@ public class ServicesTests : GameTest
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
 		ToggleableButton toggle = go.AddComponent<ToggleableButton>();
-		SetField(toggle, "notificationName", notification);
-		SetField(toggle, "OnButton", new GameObject(name + "On").AddComponent<ButtonClickedEvent>());
-		SetField(toggle, "OffButton", new GameObject(name + "Off").AddComponent<ButtonClickedEvent>());
-		SetField(toggle, "followers", new ToggleableButton[0]);
-		SetField(toggle, "objectsToNotify", new GameObject[0]);
-		SetField(toggle, "isSavedState", savedKey != null);
-		SetField(toggle, "savedStateKey", savedKey ?? "");
+		Program.SetSerialized(toggle, "notificationName", notification);
+		Program.SetSerialized(toggle, "OnButton", new GameObject(name + "On").AddComponent<ButtonClickedEvent>());
+		Program.SetSerialized(toggle, "OffButton", new GameObject(name + "Off").AddComponent<ButtonClickedEvent>());
+		Program.SetSerialized(toggle, "followers", new ToggleableButton[0]);
+		Program.SetSerialized(toggle, "objectsToNotify", new GameObject[0]);
+		Program.SetSerialized(toggle, "isSavedState", savedKey != null);
+		Program.SetSerialized(toggle, "savedStateKey", savedKey ?? "");
 		return toggle;
 	}
 
@@ -224,8 +219,8 @@ public class ServicesTests : GameTest
 		all.SetActive(false);
 		all.AddComponent<PushNotifier>().PushType = NotificationType.All;
 		ToggleableButton toggle = all.AddComponent<ToggleableButton>();
-		SetField(toggle, "OnButton", new GameObject("allOn").AddComponent<ButtonClickedEvent>());
-		SetField(toggle, "OffButton", new GameObject("allOff").AddComponent<ButtonClickedEvent>());
+		Program.SetSerialized(toggle, "OnButton", new GameObject("allOn").AddComponent<ButtonClickedEvent>());
+		Program.SetSerialized(toggle, "OffButton", new GameObject("allOff").AddComponent<ButtonClickedEvent>());
 		all.SetActive(true);
 		Host.Step(Host.FrameSeconds);
 		Assert.False(((ButtonClickedEvent)GetField(toggle, "OnButton")).gameObject.activeSelf);
@@ -270,7 +265,7 @@ public class ServicesTests : GameTest
 		GameObject labelObject = new GameObject("SupportLabel");
 		labelObject.SetActive(false);
 		labelObject.AddComponent<UILabel>().text = "Support ID: {0}";
-		SetField(labelObject.AddComponent<LocalizeDataBind>(), "keys", new DefaultDataType[] { DefaultDataType.SUPPORT_ID });
+		Program.SetSerialized(labelObject.AddComponent<LocalizeDataBind>(), "keys", new DefaultDataType[] { DefaultDataType.SUPPORT_ID });
 		labelObject.SetActive(true);
 		Host.Step(Host.FrameSeconds);
 		Assert.Equal("Support ID: S-42", labelObject.GetComponent<UILabel>().text);
@@ -279,8 +274,8 @@ public class ServicesTests : GameTest
 		tabs.SetActive(false);
 		TabWindowManager manager = tabs.AddComponent<TabWindowManager>();
 		GameObject[] windows = { new GameObject("tab0"), new GameObject("tab1"), new GameObject("tab2") };
-		SetField(manager, "tabWindows", windows);
-		SetField(manager, "checkBox", new UICheckbox[0]);
+		Program.SetSerialized(manager, "tabWindows", windows);
+		Program.SetSerialized(manager, "checkBox", new UICheckbox[0]);
 		tabs.SetActive(true);
 		Host.Step(Host.FrameSeconds);
 

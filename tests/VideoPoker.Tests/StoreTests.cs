@@ -242,7 +242,7 @@ public class StoreTests : GameTest
 		manager.EarnMoreButton = new GameObject("earnMore");
 		GameObject purchaserOnly = new GameObject("purchaserOnly");
 		purchaserOnly.SetActive(false);
-		SetField(purchaserOnly.AddComponent<IfPurchaserDisable>(), "enableInstead", true);
+		Program.SetSerialized(purchaserOnly.AddComponent<IfPurchaserDisable>(), "enableInstead", true);
 		purchaserOnly.SetActive(true);
 		Host.Step(Host.FrameSeconds);
 		Assert.False(manager.BuyMoreButton.activeSelf);
@@ -257,11 +257,11 @@ public class StoreTests : GameTest
 
 		GameObject upsellObject = new GameObject("upsell");
 		upsellObject.SetActive(false);
-		SetField(upsellObject.AddComponent<ScaledUpsell>(), "buttonPrefab", store.tilePrefab);
+		Program.SetSerialized(upsellObject.AddComponent<ScaledUpsell>(), "buttonPrefab", store.tilePrefab);
 		ScaledUpsell scaled = upsellObject.GetComponent<ScaledUpsell>();
 		GameObject node = new GameObject("node");
 		node.transform.parent = upsellObject.transform;
-		SetField(scaled, "displayNode", node.AddComponent<UIGrid>());
+		Program.SetSerialized(scaled, "displayNode", node.AddComponent<UIGrid>());
 		App.Player.LastPurchasePrice = 19.99f;
 		upsellObject.SetActive(true);
 		StoreItemButton[] shown = node.GetComponentsInChildren<StoreItemButton>(true);

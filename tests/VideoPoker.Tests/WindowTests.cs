@@ -93,7 +93,7 @@ public class WindowTests : GameTest
 		Assert.Equal(1, manager.DebugGetQueuedWindowsCount());
 
 		OnClickEnableWindow button = new GameObject("button").AddComponent<OnClickEnableWindow>();
-		SetField(button, "windowToEnable", "CreditsOnClosePopup");
+		Program.SetSerialized(button, "windowToEnable", "CreditsOnClosePopup");
 		Host.Click(button.gameObject);
 		Assert.True(ConnectionlessPopupManager.GetWindow<CreditsOnClosePopup>().gameObject.activeSelf);
 	}
