@@ -3,22 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The scene's window manager: it queues windows and shows them one at a time.
 /// </summary>
-public abstract class AbstractWindowsManager : MonoBehaviour
+public abstract class AbstractWindowsManager : MonoSingleton<AbstractWindowsManager>
 {
-	private static AbstractWindowsManager instance;
-
-	public static AbstractWindowsManager Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = FindObjectOfType(typeof(AbstractWindowsManager)) as AbstractWindowsManager;
-			}
-			return instance;
-		}
-	}
-
 	public virtual void AddToQueue(GameObject window)
 	{
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Drives the poker table through StateMachine's turn cycle: take the bet, deal five cards, let
 /// the player hold, draw the rest and pay the hand from Payouts.
 /// </summary>
-public class GameController : MonoBehaviour
+public class GameController : MonoSingleton<GameController>
 {
 	public enum GameMode
 	{
@@ -14,8 +14,6 @@ public class GameController : MonoBehaviour
 	}
 
 	public static GameMode gameMode = GameMode.JACKS_OR_BETTER;
-
-	private static GameController instance;
 
 	// The five cards of the table, as the scene wires them.
 	public GameObject[] cardFronts;
@@ -49,18 +47,6 @@ public class GameController : MonoBehaviour
 	private int cardsToFlip;
 	private bool tutorialHand = false;
 	private bool bonusApplied = false;
-
-	public static GameController Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = FindObjectOfType(typeof(GameController)) as GameController;
-			}
-			return instance;
-		}
-	}
 
 	void Awake()
 	{
